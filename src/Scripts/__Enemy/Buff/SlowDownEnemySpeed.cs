@@ -1,0 +1,18 @@
+using UnityEngine;
+using DD;
+
+public class SlowDownEnemySpeed : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
