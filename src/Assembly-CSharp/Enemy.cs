@@ -852,7 +852,7 @@ public class Enemy : MonoBehaviour
 
 	public void SetColor()
 	{
-		if (type == EnemyType.Type_Empty)
+		if (type == EnemyType.Type_Empty普通病毒)
 		{
 			GetComponent<EnemyEmpty>().SetColorByCheckpointsMaxHp();
 		}

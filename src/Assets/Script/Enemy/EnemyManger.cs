@@ -45,7 +45,7 @@ public class EnemyManger : MonoBehaviour
 
     void Update()
     {
-        if (!start || GameInit.Instance.curState == GameInit.GameState.Pause)
+        if (!start || GameInit.Instance.curState == GameStates.Pause)
         {
             return;
         }
@@ -660,10 +660,10 @@ public class EnemyManger : MonoBehaviour
         tempEnemy.SetColor();
         tempEnemy.SetCurDirAndSpeed();
         tempEnemy.PlayAnimation();
+        tempEnemy.seq = seq;
         tempEnemy.Division();
 
         tempEnemy.isParent = true;
-        tempEnemy.seq = seq;
     }
 
     public void Func_制作巨型Enemy(EnemyType type, double hp)
@@ -679,11 +679,11 @@ public class EnemyManger : MonoBehaviour
         tempEnemy.SetColor();
         tempEnemy.SetCurDirAndSpeed();
         tempEnemy.PlayAnimation();
+        tempEnemy.seq = seq;
         tempEnemy.Division();
 
         tempEnemy.isParent = true;
         tempEnemy.isBig = true;
-        tempEnemy.seq = seq;
 
     }
 

@@ -42,7 +42,7 @@ public class SubWeapon2 : MonoBehaviour {
     }
 
     void FixedUpdate () {
-        if (GameInit.Instance.curState == EnumGameState.Pause) {
+        if (GameInit.Instance.curState == GameStates.Pause) {
             return;
         }
 

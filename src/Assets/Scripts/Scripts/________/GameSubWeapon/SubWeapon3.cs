@@ -24,7 +24,7 @@ public class SubWeapon3 : MonoBehaviour {
 
 
     void FixedUpdate () {
-        if (GameInit.Instance.curState == EnumGameState.Pause) {
+        if (GameInit.Instance.curState == GameStates.Pause) {
             return;
         }
 

@@ -43,7 +43,7 @@ public class SubWeapon4 : MonoBehaviour {
     }
 
     void FixedUpdate () {
-        if (GameInit.Instance.curState == EnumGameState.Pause) {
+        if (GameInit.Instance.curState == GameStates.Pause) {
             return;
         }
 

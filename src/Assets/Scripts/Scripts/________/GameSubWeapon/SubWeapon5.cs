@@ -53,7 +53,7 @@ public class SubWeapon5 : MonoBehaviour {
     }
 
     void Update(){
-        if (GameInit.Instance.curState == EnumGameState.Pause) {
+        if (GameInit.Instance.curState == GameStates.Pause) {
             return;
         }
 

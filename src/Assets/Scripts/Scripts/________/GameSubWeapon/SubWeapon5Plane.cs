@@ -41,7 +41,7 @@ public class SubWeapon5Plane : MonoBehaviour {
     }
 
     void Update () {
-        if (GameInit.Instance.curState == EnumGameState.Pause) {
+        if (GameInit.Instance.curState == GameStates.Pause) {
             return;
         }
 

@@ -28,7 +28,7 @@ public class SubWeapon7 : MonoBehaviour {
 	}
 		
     void FixedUpdate () {
-        if (GameInit.Instance.curState == EnumGameState.Pause) {
+        if (GameInit.Instance.curState == GameStates.Pause) {
             return;
         }
 

@@ -37,7 +37,7 @@ public class SubWeapon8 : MonoBehaviour {
         if (!awake)
             return;
 
-        if (GameInit.Instance.curState == EnumGameState.Pause) {
+        if (GameInit.Instance.curState == GameStates.Pause) {
             return;
         }
 
