@@ -280,6 +280,8 @@ namespace UnityEngine
     public class Component : Object
     {
         internal GameObject go;
+        internal bool liveState;                       // last live state seen by the engine (non-script components)
+        internal virtual void LiveChanged(bool live) { }   // e.g. ParticleSystem / AudioSource play on awake
         public GameObject gameObject => go;
         public Transform transform => go?.tr;
         public override string name { get => go != null ? go.name : base.name; set { if (go != null) go.name = value; else base.name = value; } }

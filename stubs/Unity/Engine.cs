@@ -68,6 +68,7 @@ namespace UnityEngine
             SceneManagement.SceneManager.ResetState();
             PlayerPrefs.Drop();
             Random.InitState(Random.DefaultSeed);
+            Application.ResetState();
             Errors.Clear();
         }
 
@@ -159,7 +160,7 @@ namespace UnityEngine
             if (e is TargetInvocationException tie && tie.InnerException != null) e = tie.InnerException;
             Errors.Add(e);
             Debug.LogException(e);
-            if (ThrowExceptions) throw e;
+            if (ThrowExceptions) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw();
         }
 
         internal static object Invoke(Object target, MethodInfo m, params object[] args)
@@ -188,10 +189,18 @@ namespace UnityEngine
 
         static void RefreshComponent(Component c)
         {
-            if (!(c is MonoBehaviour b) || b.destroyed) return;
-            bool live = deferActivation == 0 && b.go.IsLive;
-            if (live && !b.awoken)
+            if (c.destroyed || c.go == null) return;
+            if (!(c is MonoBehaviour b))
             {
+                if (deferActivation > 0) return;
+                bool l = c.go.IsLive;
+                if (l != c.liveState) { c.liveState = l; try { c.LiveChanged(l); } catch (Exception e) { Report(e); } }
+                return;
+            }
+            bool live = b.go.IsLive;
+            if (!b.awoken)
+            {
+                if (!live || deferActivation > 0) return;
                 b.awoken = true;
                 b.info = Messages.Get(b.GetType());
                 Invoke(b, b.info.Awake);
@@ -280,9 +289,10 @@ namespace UnityEngine
         internal class Info
         {
             public MethodInfo Awake, OnEnable, Start, Update, FixedUpdate, LateUpdate, OnDisable, OnDestroy;
+            public MethodInfo TriggerEnter, TriggerStay, TriggerExit, CollisionEnter, CollisionStay, CollisionExit;
         }
         static readonly Dictionary<Type, Info> infos = new Dictionary<Type, Info>();
-        static readonly Dictionary<(Type, string), MethodInfo> cache = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> cache = new Dictionary<(Type, string, int), MethodInfo>();
 
         internal static Info Get(Type t)
         {
@@ -292,6 +302,8 @@ namespace UnityEngine
                 Awake = Find(t, "Awake", 0), OnEnable = Find(t, "OnEnable", 0), Start = Find(t, "Start", 0),
                 Update = Find(t, "Update", 0), FixedUpdate = Find(t, "FixedUpdate", 0), LateUpdate = Find(t, "LateUpdate", 0),
                 OnDisable = Find(t, "OnDisable", 0), OnDestroy = Find(t, "OnDestroy", 0),
+                TriggerEnter = Find(t, "OnTriggerEnter2D"), TriggerStay = Find(t, "OnTriggerStay2D"), TriggerExit = Find(t, "OnTriggerExit2D"),
+                CollisionEnter = Find(t, "OnCollisionEnter2D"), CollisionStay = Find(t, "OnCollisionStay2D"), CollisionExit = Find(t, "OnCollisionExit2D"),
             };
             infos[t] = i;
             return i;
@@ -300,7 +312,7 @@ namespace UnityEngine
         // instance method by name, public or not, searched up the class chain (stops at Unity's own classes)
         internal static MethodInfo Find(Type t, string name, int paramCount = -1)
         {
-            var key = (t, paramCount + ":" + name);
+            var key = (t, name, paramCount);
             if (cache.TryGetValue(key, out var m)) return m;
             m = null;
             for (var ty = t; ty != null && ty != typeof(MonoBehaviour) && ty != typeof(ScriptableObject) && ty != typeof(object); ty = ty.BaseType)
@@ -441,7 +453,7 @@ namespace UnityEngine
     }
 
     // ---------------- time ----------------
-    public static class Time
+    public class Time
     {
         internal static double timeD, unscaledTimeD, realtimeD, fixedTimeD;
         internal static bool inFixedStep;
@@ -486,6 +498,10 @@ namespace UnityEngine
     // ---------------- Instantiate: Unity-serialization-style copy ----------------
     internal static class Cloner
     {
+#pragma warning disable SYSLIB0050 // [Serializable] / [NonSerialized] are exactly what Unity's serializer looks at
+        static bool IsSer(Type t) => (t.Attributes & TypeAttributes.Serializable) != 0;
+        static bool IsNonSer(FieldInfo f) => (f.Attributes & FieldAttributes.NotSerialized) != 0;
+#pragma warning restore SYSLIB0050
         internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
         {
             if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -566,7 +582,7 @@ namespace UnityEngine
             for (var ty = t; ty != null && ty != typeof(object); ty = ty.BaseType)
                 foreach (var f in ty.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) continue;
+                    if (f.IsInitOnly || f.IsLiteral || IsNonSer(f)) continue;
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && f.GetCustomAttribute<SerializeReference>() == null) continue;
                     if (!Serializable(f.FieldType)) continue;
                     list.Add(f);
@@ -581,7 +597,7 @@ namespace UnityEngine
             if (t.IsArray) return t.GetArrayRank() == 1 && Serializable(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
             if (typeof(Delegate).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface || t.IsGenericType) return false;
-            return t.IsSerializable && t.IsClass;
+            return IsSer(t) && t.IsClass;
         }
 
         internal static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth = 0)
@@ -597,7 +613,15 @@ namespace UnityEngine
             if (v == null) return null;
             if (v is Object uo) return map.TryGetValue(uo, out var m) ? m : uo;
             var t = v.GetType();
-            if (t.IsValueType || v is string) return v;
+            if (v is string) return v;
+            if (t.IsValueType)
+            {
+                // [Serializable] project structs may hold references into the copied tree: remap them in the (fresh) box
+                string ns = t.Namespace ?? "";
+                if (!t.IsPrimitive && !t.IsEnum && depth <= 10 && IsSer(t) && !ns.StartsWith("UnityEngine") && !ns.StartsWith("System"))
+                    CopyFields(v, v, map, depth + 1);
+                return v;
+            }
             if (depth > 10) return null;
             if (v is Array arr)
             {

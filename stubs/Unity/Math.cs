@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-    public static class Mathf
+    public struct Mathf
     {
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
