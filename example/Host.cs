@@ -152,12 +152,15 @@ public static class Host
             var go = Prefab(name, typeof(Bullet), typeof(Rigidbody2D), typeof(CircleCollider2D));
             go.tag = "tag_bullet";
             Obj("body", go.transform, typeof(SpriteRenderer));
-            Collider(go, 0.1f);
+            Collider(go, 0.2f);
             Done(go);
         }
         for (int i = 1; i <= 4; i++) Done(Prefab("EnemyDeathAnimation" + i, typeof(EnemyDeathAnimation)));
         for (int i = 1; i <= 8; i++) Done(Prefab("bulletHitAnimation" + i, typeof(bulletHitAnimation), typeof(SpriteRenderer)));
-        for (int i = 2; i <= 8; i++) Done(Collider(Prefab("SubWeaponBullet" + i, Game.GetType("SubWeaponBullet" + i), typeof(Rigidbody2D), typeof(CircleCollider2D)), 0.3f));
+        for (int i = 2; i <= 7; i++) Done(Collider(Prefab("SubWeaponBullet" + i, Game.GetType("SubWeaponBullet" + i), typeof(Rigidbody2D), typeof(CircleCollider2D)), 0.3f));
+        var saw = Prefab("SubWeaponBullet8", typeof(SubWeaponBullet8), typeof(Rigidbody2D));   // the saw's blades hurt what they touch
+        foreach (var blade in new[] { "dianju1", "dianju2" }) Collider(Obj(blade, saw.transform, typeof(Sub1TriggerCollsion), typeof(CircleCollider2D)), 0.5f);
+        Done(saw);
         Done(Collider(Prefab("Cell_LightBall", typeof(Cell_LightBall), typeof(Rigidbody2D), typeof(CircleCollider2D)), 0.5f));
         foreach (var b in Enum.GetNames(typeof(BuffType)))
         {

@@ -5,7 +5,7 @@ using UnityEngine;
 public class EnemyCureOther : MonoBehaviour
 {
     private float rate = 3; //治愈间隔
-    private float cureFactor = 0.1f; //每次回复对方最大血量的比例
+    private double cureDivisor = 10; //每次回复对方最大血量的十分之一（除法免得 0.1f 的误差被 Ceiling 放大成多 1 点）
     private Enemy enemy;
     public SpriteRenderer outSideSprite;//外环
     public SpriteRenderer inSideSprite;//内环
@@ -61,7 +61,7 @@ public class EnemyCureOther : MonoBehaviour
         cureLine.Func_设置颜色(color);
         Func_画线();
 
-        target.Hp = Math.Min(target.constHP, Math.Ceiling(target.Hp + target.constHP * cureFactor));
+        target.Hp = Math.Min(target.constHP, Math.Ceiling(target.Hp + target.constHP / cureDivisor));
         GamePool.SpawnRecoveryEffect(this).transform.position = target.transform.position;
     }
 
@@ -105,44 +105,7 @@ public class EnemyCureOther : MonoBehaviour
 
     public void SetColorByCheckpointsMaxHp()
     {
-        double n = EnemyManger.Instance.m_maxEnemyHp;
-
-        if (enemy.Hp < n / 9d)
-        {
-            SetInsideOutSideSprite(8);
-        }
-        else if (enemy.Hp < n / 9d * 2)
-        {
-            SetInsideOutSideSprite(7);
-        }
-        else if (enemy.Hp < n / 9d * 3)
-        {
-            SetInsideOutSideSprite(6);
-        }
-        else if (enemy.Hp < n / 9d * 4)
-        {
-            SetInsideOutSideSprite(5);
-        }
-        else if (enemy.Hp < n / 9d * 5)
-        {
-            SetInsideOutSideSprite(4);
-        }
-        else if (enemy.Hp < n / 9d * 6)
-        {
-            SetInsideOutSideSprite(3);
-        }
-        else if (enemy.Hp < n / 9d * 7)
-        {
-            SetInsideOutSideSprite(2);
-        }
-        else if (enemy.Hp < n / 9d * 8)
-        {
-            SetInsideOutSideSprite(1);
-        }
-        else
-        {
-            SetInsideOutSideSprite(0);
-        }
+        SetInsideOutSideSprite(EnemySkin.Func_皮肤序号(enemy));
     }
 
     private void SetInsideOutSideSprite(int index)

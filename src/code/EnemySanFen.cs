@@ -13,44 +13,7 @@ public class EnemySanFen : MonoBehaviour
 
     public void SetColorByCheckpointsMaxHp()
     {
-        double n = EnemyManger.Instance.m_maxEnemyHp;
-
-        if (enemy.Hp < n / 9d)
-        {
-            SetInsideOutSideSprite(8);
-        }
-        else if (enemy.Hp < n / 9d * 2)
-        {
-            SetInsideOutSideSprite(7);
-        }
-        else if (enemy.Hp < n / 9d * 3)
-        {
-            SetInsideOutSideSprite(6);
-        }
-        else if (enemy.Hp < n / 9d * 4)
-        {
-            SetInsideOutSideSprite(5);
-        }
-        else if (enemy.Hp < n / 9d * 5)
-        {
-            SetInsideOutSideSprite(4);
-        }
-        else if (enemy.Hp < n / 9d * 6)
-        {
-            SetInsideOutSideSprite(3);
-        }
-        else if (enemy.Hp < n / 9d * 7)
-        {
-            SetInsideOutSideSprite(2);
-        }
-        else if (enemy.Hp < n / 9d * 8)
-        {
-            SetInsideOutSideSprite(1);
-        }
-        else
-        {
-            SetInsideOutSideSprite(0);
-        }
+        SetInsideOutSideSprite(EnemySkin.Func_皮肤序号(enemy));
     }
 
     private void SetInsideOutSideSprite(int index)

@@ -5,7 +5,7 @@ using UnityEngine;
 public class EnemySelfCure : MonoBehaviour
 {
     private float rate = 3; //再生间隔
-    private float cureFactor = 0.1f; //每次回复最大血量的比例
+    private double cureDivisor = 10; //每次回复最大血量的十分之一（除法免得 0.1f 的误差被 Ceiling 放大成多 1 点）
     private Enemy enemy;
     public SpriteRenderer outSideSprite;//外环
 
@@ -28,7 +28,7 @@ public class EnemySelfCure : MonoBehaviour
             timer = 0;
             if (enemy.Hp < enemy.constHP)
             {
-                enemy.Hp = Math.Min(enemy.constHP, Math.Ceiling(enemy.Hp + enemy.constHP * cureFactor));
+                enemy.Hp = Math.Min(enemy.constHP, Math.Ceiling(enemy.Hp + enemy.constHP / cureDivisor));
                 GamePool.Spawn再生病毒特效(this).transform.position = transform.position;
             }
         }
@@ -36,44 +36,7 @@ public class EnemySelfCure : MonoBehaviour
 
     public void SetColorByCheckpointsMaxHp()
     {
-        double n = EnemyManger.Instance.m_maxEnemyHp;
-
-        if (enemy.Hp < n / 9d)
-        {
-            SetInsideOutSideSprite(8);
-        }
-        else if (enemy.Hp < n / 9d * 2)
-        {
-            SetInsideOutSideSprite(7);
-        }
-        else if (enemy.Hp < n / 9d * 3)
-        {
-            SetInsideOutSideSprite(6);
-        }
-        else if (enemy.Hp < n / 9d * 4)
-        {
-            SetInsideOutSideSprite(5);
-        }
-        else if (enemy.Hp < n / 9d * 5)
-        {
-            SetInsideOutSideSprite(4);
-        }
-        else if (enemy.Hp < n / 9d * 6)
-        {
-            SetInsideOutSideSprite(3);
-        }
-        else if (enemy.Hp < n / 9d * 7)
-        {
-            SetInsideOutSideSprite(2);
-        }
-        else if (enemy.Hp < n / 9d * 8)
-        {
-            SetInsideOutSideSprite(1);
-        }
-        else
-        {
-            SetInsideOutSideSprite(0);
-        }
+        SetInsideOutSideSprite(EnemySkin.Func_皮肤序号(enemy));
     }
 
     private void SetInsideOutSideSprite(int index)

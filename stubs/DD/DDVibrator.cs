@@ -4,12 +4,10 @@ namespace DD
     public static class DDVibrator
     {
         public static int Count;
-        public static int LastMilliseconds;
 
         public static void Vibrate毫秒(int milliseconds)
         {
             Count++;
-            LastMilliseconds = milliseconds;
         }
     }
 }

@@ -11,15 +11,13 @@ namespace DG.Tweening
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loopType = loopType; return t.SetLoops(loops); }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { return t.SetEase(ease, 1.70158f); }
         public static T SetEase<T>(this T t, Ease ease, float overshoot) where T : Tween { t.ease = ease; t.overshoot = overshoot; return t; }
-        public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
-        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
+        public static T SetId<T>(this T t, object id) where T : Tween { return t; }
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.isIndependentUpdate = isIndependentUpdate; return t; }
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween { t.autoKill = autoKillOnCompletion; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
 
         public static T Pause<T>(this T t) where T : Tween { t.playing = false; return t; }
         public static T Play<T>(this T t) where T : Tween { t.playing = t.active; return t; }
-        public static T PlayForward<T>(this T t) where T : Tween { t.backwards = false; return t.Play(); }
         public static T PlayBackwards<T>(this T t) where T : Tween { t.backwards = true; t.complete = false; return t.Play(); }
     }
 

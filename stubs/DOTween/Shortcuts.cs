@@ -89,10 +89,6 @@ namespace DG.Tweening
             bool snapping = false, bool fadeOut = true)
         { return Shake(t, t, false, duration, new Vector3(strength, strength, 0), vibrato, fadeOut); }
 
-        public static Tweener DOShakePosition(this Transform t, float duration, Vector3 strength, int vibrato = 10, float randomness = 90,
-            bool snapping = false, bool fadeOut = true)
-        { return Shake(t, t, false, duration, strength, vibrato, fadeOut); }
-
         public static Tweener DOShakeScale(this Transform t, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool fadeOut = true)
         { return Shake(t, t, true, duration, new Vector3(strength, strength, strength), vibrato, fadeOut); }
 
@@ -139,9 +135,6 @@ namespace DG.Tweening
         public static Tweener DOShakePosition(this Camera c, float duration, Vector3 strength, int vibrato = 10, float randomness = 90, bool fadeOut = true)
         { return Shake(c.transform, c, false, duration, strength, vibrato, fadeOut); }
 
-        public static Tweener DOShakePosition(this Camera c, float duration, float strength = 3, int vibrato = 10, float randomness = 90, bool fadeOut = true)
-        { return Shake(c.transform, c, false, duration, new Vector3(strength, strength, 0), vibrato, fadeOut); }
-
         // ---- RectTransform ----
         public static Tweener DOAnchorPos(this RectTransform t, Vector2 endValue, float duration, bool snapping = false)
         { return Make(t, () => t.anchoredPosition, v => t.anchoredPosition = v, endValue, duration, L); }
@@ -179,12 +172,6 @@ namespace DG.Tweening
             string end = endValue ?? "";
             tw.setAt = k => g.text = k >= 1f ? end : end.Substring(0, Math.Max(0, Math.Min(end.Length, (int)(k * end.Length + 1e-4f))));
             return tw;
-        }
-
-        // ---- Kill by target ----
-        public static int DOKill(this Component target, bool complete = false)
-        {
-            return DOTween.KillWhere(t => Equals(t.target, target), complete);
         }
     }
 }

@@ -7,13 +7,12 @@ using DG.Tweening.Plugins.Options;
 namespace DG.Tweening
 {
     public delegate void TweenCallback();
-    public delegate void TweenCallback<in T>(T value);
 
     public enum Ease { Linear, InQuad, OutQuad, OutBack, Flash }
     public enum LoopType { Restart, Yoyo }
     public enum RotateMode { Fast, FastBeyond360 }
     public enum PathType { Linear, CatmullRom }
-    public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
+    public enum PathMode { Ignore, Full3D }
     public enum ScrambleMode { None }
 
     public static class DOTween
@@ -34,23 +33,9 @@ namespace DG.Tweening
             }
         }
 
-        public static Sequence Sequence() { return new Sequence(); }
-
-        public static TweenerCore<float, float, NoOptions> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
-        {
-            return ShortcutExtensions.Make(null, getter, setter, endValue, duration, (a, b, k) => a + (b - a) * k);
-        }
-
         public static TweenerCore<double, double, NoOptions> To(DOGetter<double> getter, DOSetter<double> setter, double endValue, float duration)
         {
             return ShortcutExtensions.Make(null, getter, setter, endValue, duration, (a, b, k) => a + (b - a) * k);
-        }
-
-        // Kills every tween whose id or target is targetOrId; returns how many.
-        public static int Kill(object targetOrId, bool complete = false)
-        {
-            if (targetOrId == null) return 0;
-            return KillWhere(t => Equals(t.id, targetOrId) || Equals(t.target, targetOrId), complete);
         }
 
         public static int KillAll(bool complete = false) { return KillWhere(t => true, complete); }
@@ -68,7 +53,6 @@ namespace DG.Tweening
     {
         const double Epsilon = 1e-4; // float frame times summed up fall a hair short of the duration
 
-        public object id;
         public object target;
         public float timeScale = 1f;
 
@@ -176,10 +160,6 @@ namespace DG.Tweening
             Finish();
         }
 
-        public bool IsActive() { return active; }
-        public bool IsPlaying() { return active && playing; }
-        public bool IsComplete() { return complete; }
-
         public UnityEngine.CustomYieldInstruction WaitForCompletion() { return new WaitForTween(this); }
 
         class WaitForTween : UnityEngine.CustomYieldInstruction
@@ -202,31 +182,20 @@ namespace DG.Tweening
 
     public sealed class Sequence : Tween
     {
-        class Item { public double at; public Tween tween; public TweenCallback callback; }
+        class Item { public double at; public Tween tween; }
 
         readonly List<Item> items = new List<Item>();
-        double lastAppendAt, position = -1;
         int currentLoop;
 
         internal Sequence() { ease = Ease.Linear; }
 
-        public Sequence Append(Tween t) { lastAppendAt = duration; return Insert(duration, t); }
-        public Sequence Join(Tween t) { return Insert((float)lastAppendAt, t); }
-        public Sequence AppendInterval(float interval) { duration += interval; return this; }
-        public Sequence AppendCallback(TweenCallback callback) { return InsertCallback(duration, callback); }
+        public Sequence Append(Tween t) { return Insert(duration, t); }
 
         public Sequence Insert(float atPosition, Tween t)
         {
             DOTween.Remove(t); // the sequence ticks its children
             items.Add(new Item { at = atPosition, tween = t });
             duration = (float)Math.Max(duration, atPosition + t.LengthInSequence);
-            return this;
-        }
-
-        public Sequence InsertCallback(float atPosition, TweenCallback callback)
-        {
-            items.Add(new Item { at = atPosition, callback = callback });
-            duration = Math.Max(duration, atPosition);
             return this;
         }
 
@@ -245,24 +214,19 @@ namespace DG.Tweening
             while (currentLoop < loop)
             {
                 bool forward = loopType != LoopType.Yoyo || currentLoop % 2 == 0;
-                MoveTo(forward ? duration : 0, true);
+                MoveTo(forward ? duration : 0);
                 currentLoop++;
-                if (loopType == LoopType.Restart) { MoveTo(0, false); position = -1; }
+                if (loopType == LoopType.Restart) MoveTo(0);
             }
             if (loopType == LoopType.Yoyo && loop % 2 == 1) local = duration - local;
-            MoveTo(local, true);
+            MoveTo(local);
         }
 
-        // Moves the timeline to pos: children follow, callbacks passed on the way run.
-        void MoveTo(double pos, bool callbacks)
+        // Moves the timeline to pos: children follow.
+        void MoveTo(double pos)
         {
-            double from = position;
-            position = pos;
             foreach (Item it in items.ToArray())
-            {
-                if (it.tween != null) it.tween.Goto(pos - it.at);
-                else if (callbacks && (from < pos ? from < it.at && it.at <= pos : pos <= it.at && it.at < from)) it.callback();
-            }
+                it.tween.Goto(pos - it.at);
         }
     }
 }

@@ -68,7 +68,6 @@ namespace UnityEngine
             SceneManagement.SceneManager.ResetState();
             PlayerPrefs.Drop();
             Random.InitState(Random.DefaultSeed);
-            Application.ResetState();
             Errors.Clear();
         }
 
@@ -190,13 +189,7 @@ namespace UnityEngine
         static void RefreshComponent(Component c)
         {
             if (c.destroyed || c.go == null) return;
-            if (!(c is MonoBehaviour b))
-            {
-                if (deferActivation > 0) return;
-                bool l = c.go.IsLive;
-                if (l != c.liveState) { c.liveState = l; try { c.LiveChanged(l); } catch (Exception e) { Report(e); } }
-                return;
-            }
+            if (!(c is MonoBehaviour b)) return;
             bool live = b.go.IsLive;
             if (!b.awoken)
             {
@@ -346,7 +339,6 @@ namespace UnityEngine
             object[] args = ps.Length == 0 ? new object[0] : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
             return Engine.Invoke(target, m, args);
         }
-        internal static bool Has(Type t, string name) => Find(t, name) != null;
     }
 
     // ---------------- coroutines ----------------
@@ -361,42 +353,11 @@ namespace UnityEngine
         public bool MoveNext() => keepWaiting;
         public virtual void Reset() { }
     }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double until;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; until = Time.realtimeD + time; }
-        public override bool keepWaiting => Time.realtimeD < until - 1e-6;
-    }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> pred;
-        public WaitUntil(Func<bool> predicate) { pred = predicate; }
-        public override bool keepWaiting => !pred();
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> pred;
-        public WaitWhile(Func<bool> predicate) { pred = predicate; }
-        public override bool keepWaiting => pred();
-    }
-    public class AsyncOperation : YieldInstruction
-    {
-        internal bool done;
-        public bool isDone => done;
-        public float progress => done ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed;
-        internal void Complete() { done = true; completed?.Invoke(this); }
-    }
 
     public sealed class Coroutine : YieldInstruction
     {
         internal enum Phase { Update, FixedUpdate, EndOfFrame }
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator root;
-        internal string methodName;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object waitFor;            // current yield value
         double waitUntil;
@@ -404,7 +365,7 @@ namespace UnityEngine
         int startFrame;
         internal bool done;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; root = routine; stack.Push(routine); }
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 
         internal void Stop() { done = true; stack.Clear(); owner.coroutines.Remove(this); }
 
@@ -419,7 +380,6 @@ namespace UnityEngine
                 case WaitForSeconds _: if (Time.timeAsDouble < waitUntil - 1e-6) return; break;
                 case Coroutine c: if (!c.done) return; break;
                 case CustomYieldInstruction cy: if (cy.keepWaiting) return; break;
-                case AsyncOperation op: if (!op.isDone) return; break;
             }
             Advance();
         }
@@ -444,7 +404,6 @@ namespace UnityEngine
                     case WaitForFixedUpdate _: phase = Phase.FixedUpdate; return;
                     case CustomYieldInstruction _: return;
                     case Coroutine _: return;
-                    case AsyncOperation _: return;
                     case IEnumerator nested: waitFor = null; stack.Push(nested); continue;
                     default: waitFor = null; return;   // null or anything else: next frame
                 }
@@ -455,29 +414,17 @@ namespace UnityEngine
     // ---------------- time ----------------
     public class Time
     {
-        internal static double timeD, unscaledTimeD, realtimeD, fixedTimeD;
+        internal static double timeD, fixedTimeD;
         internal static bool inFixedStep;
         static float scale = 1f;
         public static float timeScale { get => scale; set => scale = Math.Max(0f, value); }
         public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
-        public static float fixedUnscaledDeltaTime => fixedDeltaTime;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         static float frameDelta;
         public static float deltaTime => inFixedStep ? fixedDeltaTime : frameDelta;
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime => deltaTime;
         public static float time => inFixedStep ? (float)fixedTimeD : (float)timeD;
         public static double timeAsDouble => timeD;
-        public static float unscaledTime => (float)unscaledTimeD;
-        public static double unscaledTimeAsDouble => unscaledTimeD;
-        public static float fixedTime => (float)fixedTimeD;
-        public static float realtimeSinceStartup => (float)realtimeD;
-        public static double realtimeSinceStartupAsDouble => realtimeD;
-        public static float timeSinceLevelLoad => (float)(timeD - levelLoadTime);
-        internal static double levelLoadTime;
         public static int frameCount { get; private set; }
-        public static int renderedFrameCount => frameCount;
-        public static float captureDeltaTime { get; set; }
 
         internal static void BeginFrame()
         {
@@ -485,12 +432,10 @@ namespace UnityEngine
             unscaledDeltaTime = Engine.FrameTime;
             frameDelta = Engine.FrameTime * scale;
             timeD += frameDelta;
-            unscaledTimeD += Engine.FrameTime;
-            realtimeD += Engine.FrameTime;
         }
         internal static void ResetState()
         {
-            timeD = unscaledTimeD = realtimeD = fixedTimeD = levelLoadTime = 0;
+            timeD = fixedTimeD = 0;
             scale = 1f; fixedDeltaTime = Engine.FrameTime; frameDelta = 0; unscaledDeltaTime = 0; frameCount = 0; inFixedStep = false;
         }
     }

@@ -1,0 +1,63 @@
+// Shared fixture for the per-job play tests (issue 9): a fresh player on its own PlayerPrefs file, the game's session
+// statics as on a restart, the start booted through Host; each test ends with no game errors.
+using System;
+using System.IO;
+using DD;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public abstract class JobsSetup : IDisposable
+    {
+        protected static readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "jobs-prefs-" + Environment.ProcessId + ".json");
+        protected static GamePref Pref => GamePref.sInstance;
+
+        protected JobsSetup()
+        {
+            Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", PrefsPath);
+            if (File.Exists(PrefsPath)) File.Delete(PrefsPath);
+            Engine.Reset();
+            GamePref.wudi = GamePref.isGuide = GamePref.isGreenBox = GamePref.randomFailsText = GamePref.clickTuXing = false;
+            GamePref.everyTimeFirstOpen = false;
+            GamePref.Cn = true;
+            GamePref.locked = true;
+            DDAd.sInstance.SetForTest(false, false);
+            Host.Boot();
+        }
+
+        /// <summary>Saved progress for the next boot: sets it (e.g. p => p.CheckpointLevel = 5), writes the file, boots again.</summary>
+        protected static void Reboot(Action<GamePref> save = null)
+        {
+            save?.Invoke(Pref);
+            PlayerPrefs.Save();
+            Host.Boot();
+        }
+
+        protected static void Run(float seconds) => Engine.Step(seconds);
+
+        /// <summary>Steps until main's home screen is up (2 s boot, + 4 s comic on the very first open unless comicSeen).</summary>
+        protected static void ToHome(bool comicSeen = true)
+        {
+            if (comicSeen && Pref.firstOpen) Reboot(p => p.firstOpen = false);
+            Run(comicSeen ? 3f : 7f);
+        }
+
+        /// <summary>From the home screen: taps through the dialog while it shows, then the click panel's start.</summary>
+        protected static void StartLevel()
+        {
+            for (int i = 0; i < 5 && UIManager.Instance.sayPanel.gameObject.activeSelf; i++)
+            {
+                Host.Tap("SayPanel.Func_点击继续");
+                Run(0.5f);
+            }
+            Host.Tap("GameInit.Func_点击开始游戏");
+        }
+
+        public virtual void Dispose()
+        {
+            Input.ClearTouches();
+            Assert.Empty(Engine.Errors);
+        }
+    }
+}
