@@ -14,7 +14,7 @@ namespace Tests
     {
         static UIManager UI => UIManager.Instance;
         static double Coin => double.Parse(Pref.Coin);
-        static string Now(double hoursAgo) => DateTime.Now.AddHours(-hoursAgo).ToString("yyyy-MM-dd HH:mm:ss");
+        static string HoursAgo(double hours) => DateTime.Now.AddHours(-hours).ToString("yyyy-MM-dd HH:mm:ss");
 
         /// <summary>Saved progress (first open already done), then main's home screen.</summary>
         static void Home(Action<GamePref> save)
@@ -252,13 +252,13 @@ namespace Tests
         public void J16_IdleCoins_GrowWithTime_CappedAtADay_CollectPaysThem()
         {
             // 2 h away at daily income level 1 (12 a day-unit): floor(720 * 1.2) = 864, then +1 every 10 s
-            Home(p => { p.CheckpointLevel = 3; p.RecordDate = Now(2); });
+            Home(p => { p.CheckpointLevel = 3; p.RecordDate = HoursAgo(2); });
             Assert.Equal("864", Pref.CoinPool);
             Run(10);
             Assert.Equal("865", Pref.CoinPool);
 
             // 3 days away: a day's worth (8640 ten-second steps), and no more growth
-            Home(p => p.RecordDate = Now(72));
+            Home(p => p.RecordDate = HoursAgo(72));
             Assert.Equal("10368", Pref.CoinPool);
             Run(15);
             Assert.Equal("10368", Pref.CoinPool);
@@ -281,7 +281,7 @@ namespace Tests
         {
             // an hour away: 12 points; the five-minute counter as saved (this session's offline time already counted)
             GamePref._计算能量倒计时 = true;
-            Home(p => { p.CheckpointLevel = 3; p.Energy = 10; p.RecordDate_energy = Now(1); p.EnergyTimer = 20; });
+            Home(p => { p.CheckpointLevel = 3; p.Energy = 10; p.RecordDate_energy = HoursAgo(1); p.EnergyTimer = 20; });
             Assert.Equal(22, Pref.Energy);
             Run(15);
             Assert.Equal(22, Pref.Energy);
@@ -373,9 +373,11 @@ namespace Tests
 
             // level 6: the new-weapon banner unlocks 土星; the dialog's continue opens the guide on it; choosing it
             // brings the dialog back, whose continue opens the click panel
+            Assert.False(Pref.UnlockS1);
             Home(p => p.CheckpointLevel = 6);
             Assert.True(Pref.UnlockS1);
-            Assert.True(UI.newWeaponUnLock_Address.image.color.a > 0);
+            Run(2);
+            Assert.Equal(0f, UI.newWeaponUnLock_Address.image.color.a);      // the banner flashed and hid itself
             Assert.True(UI.sayPanel.gameObject.activeSelf);
             Host.Tap("SayPanel.Func_点击继续");
             Assert.False(UI.sayPanel.gameObject.activeSelf);
@@ -397,7 +399,8 @@ namespace Tests
             Assert.True(GameInit.Instance._出现满级试用ui);
             Assert.Equal(SubWeaponType.土星_电锯, GameInit.Instance._满级解锁副武器类型);
             Assert.True(UI.gameScrollView.button_土星.ad.activeSelf);
-            Run(1.5f);
+            Run(2);
+            Assert.Equal(1f, UI.newWeaponUnLock_Address.image.color.a);      // no new weapon, no banner
         }
 
         // ---------------- 19 ----------------

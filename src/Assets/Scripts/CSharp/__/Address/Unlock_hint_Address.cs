@@ -2,7 +2,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
-/*##副武器未解锁提示：第N关解锁*/
+/*##副武器未解锁提示：第N关之后解锁*/
 public class Unlock_hint_Address : MonoBehaviour
 {
     public Image image;
@@ -29,7 +29,7 @@ public class Unlock_hint_Address : MonoBehaviour
             tw4.Kill();
         }
 
-        text.text = GamePref.Cn ? string.Format("第{0}关解锁", level) : string.Format("Unlock at level {0}", level);
+        text.text = GamePref.Cn ? string.Format("第{0}关之后解锁", level) : string.Format("Unlocks after level {0}", level);
 
         image.color = new Color(1, 1, 1, 0);
         text.color = new Color(1, 1, 1, 0);
