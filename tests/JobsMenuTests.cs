@@ -353,13 +353,13 @@ namespace Tests
             Assert.True(UI.clickPanel.gameObject.activeSelf);
 
             // level 2's green hint: once 10 < viruses <= 30, the game pauses under GreenBoxMask; its continue resumes
+            GamePref.wudi = true;
             Host.Tap("GameInit.Func_点击开始游戏");
             Run(1);
             Host.Touch(TouchPhase.Began, 0.5f, 0.3f);
             Run(0.1f);
             Host.Touch(TouchPhase.Moved, 0.5f, 0.05f);
-            GamePref.wudi = true;
-            for (int i = 0; i < 120 && Time.timeScale > 0; i++) Run(1);
+            for (int i = 0; i < 1200 && Time.timeScale > 0; i++) { KillOne(); Run(0.1f); }
             var green = Host.Live<GreenBoxMask>();
             Assert.NotNull(green);
             Assert.Equal(0f, Time.timeScale);

@@ -59,13 +59,6 @@ namespace Tests
         }
 
         // one shot that kills an active virus (Enemy.Hurted, as a sub-weapon hits); false when none is in play
-        static bool KillOne()
-        {
-            var e = EM.list.FirstOrDefault(v => v.gameObject.activeInHierarchy && v.Hp >= 1);
-            e?.Hurted(e.Hp);
-            return e != null;
-        }
-
         // finger down and up: the main gun stops (and stays off)
         static void GunOff()
         {

@@ -36,6 +36,14 @@ namespace Tests
 
         protected static void Run(float seconds) => Engine.Step(seconds);
 
+        // kills the first live virus through the game's own Enemy.Hurted, as a sub-weapon hit does
+        protected static bool KillOne()
+        {
+            var e = EnemyManger.Instance.list.Find(v => v.gameObject.activeInHierarchy && v.Hp >= 1);
+            e?.Hurted(e.Hp);
+            return e != null;
+        }
+
         /// <summary>Steps until main's home screen is up (2 s boot, + 4 s comic on the very first open unless comicSeen).</summary>
         protected static void ToHome(bool comicSeen = true)
         {
