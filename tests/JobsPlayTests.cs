@@ -275,6 +275,7 @@ namespace Tests
             GunOff();
             int second = EM.m_secondList.Count, third = EM.m_thirdList.Count;
             double t2 = EM.firstHp * 0.9f, t3 = (EM.firstHp + EM.secondHp) * 0.9;
+            Assert.All(EM.list, v => Assert.All(v.child, c => Assert.Equal(v.seq, c.seq)));   // children count in their wave
             int bg = Pref.BgIndex;
             var banner = Root(UI.bigEnemyImage);
             Assert.NotEqual(EnemyType.Type_Empty普通病毒, EM.m_bigEnemyType);
