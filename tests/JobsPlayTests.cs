@@ -366,6 +366,8 @@ namespace Tests
             Assert.True(UI.allClear.gameObject.activeSelf);
             Assert.Equal(2, Pref.CheckpointLevel);
             Assert.Equal(80, Pref.Energy);
+            Run(1.5f);                                            // the level path moves its mark on to level 2
+            Assert.Equal("2", UI.showCurLevel.eyePos[2].GetComponentsInChildren<lvlUIprefabEye>()[0].text.text);
         }
 
         [Fact]
