@@ -1,25 +1,18 @@
 // Shared fixture for the per-job play tests (issue 9): a fresh player on its own PlayerPrefs file, the game's session
 // statics as on a restart, the start booted through Host; each test ends with no game errors.
 using System;
-using System.IO;
 using DD;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
-    public abstract class JobsSetup : IDisposable
+    // RulesSetup's fresh player (own prefs file, engine reset), with the other session statics reset and the game booted
+    public abstract class JobsSetup : RulesSetup, IDisposable
     {
-        protected static readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "jobs-prefs-" + Environment.ProcessId + ".json");
-        protected static GamePref Pref => GamePref.sInstance;
-
         protected JobsSetup()
         {
-            Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", PrefsPath);
-            if (File.Exists(PrefsPath)) File.Delete(PrefsPath);
-            Engine.Reset();
             GamePref.wudi = GamePref.isGuide = GamePref.isGreenBox = GamePref.randomFailsText = GamePref.clickTuXing = false;
-            GamePref.everyTimeFirstOpen = false;
             GamePref.Cn = true;
             GamePref.locked = true;
             DDAd.sInstance.SetForTest(false, false);
