@@ -158,6 +158,14 @@ namespace Tests
             AssertUpgrade("Panel1.ClickUpdateFire", () => Pref.FireLevel, v => Pref.FireLevel = v,
                 GameUpdateCenter.GetMaxFireLevel火力最大级别(), GameUpdateCenter.GetFireUpdateCoins火力升级费用,
                 GameUpdateCenter.GetFire火力, panel.FireLevel, panel.FireValue, panel.FireNextGold);
+            // each shooting-speed level fires faster than the one before (a float division, issue 13)
+            var shooter = GameInit.Instance.player.playerShootBullet;
+            for (float before = float.MaxValue; Pref.ShootSpeedLevel < 4; before = shooter.addRate)
+            {
+                Pref.Coin = "1000000";
+                Host.Tap("Panel1.ClickUpdateShootSpeed");
+                Assert.True(shooter.addRate < before);
+            }
             AssertUpgrade("Panel1.ClickUpdateShootSpeed", () => Pref.ShootSpeedLevel, v => Pref.ShootSpeedLevel = v,
                 GameUpdateCenter.GetMaxShesu射速最大级别(), GameUpdateCenter.GetShesuUpdateCoins射速升级费用,
                 l => GameUpdateCenter.GetShesu射速(l), panel.SSLevel, panel.SSValue, panel.SSNextGold);
@@ -281,7 +289,9 @@ namespace Tests
         {
             // an hour away: 12 points; the five-minute counter as saved (this session's offline time already counted)
             GamePref._计算能量倒计时 = true;
-            Home(p => { p.CheckpointLevel = 3; p.Energy = 10; p.RecordDate_energy = HoursAgo(1); p.EnergyTimer = 20; });
+            Home(p => { p.CheckpointLevel = 3; p.Energy = 10; p.RecordDate_energy = HoursAgo(1); p.EnergyTimer = 21; });
+            Assert.Equal(22, Pref.Energy);
+            Home(p => { });                                 // main loaded again at once: that hour is not granted twice
             Assert.Equal(22, Pref.Energy);
             Run(15);
             Assert.Equal(22, Pref.Energy);
@@ -289,20 +299,24 @@ namespace Tests
             Run(8);                                         // the counter runs out: one point, and five minutes again
             Assert.Equal(23, Pref.Energy);
             Assert.InRange(Pref.EnergyTimer, 293, 299);
+            Pref.RecordDate_energy = HoursAgo(1);           // the counter's point records its time too
+            Run(310);
+            Home(p => { });
+            Assert.Equal(24, Pref.Energy);
 
             // StartPanel's ad button: +20 only after a watched ad
             foreach (var (ready, watched) in new[] { (false, false), (true, false) })
             {
                 DDAd.sInstance.SetForTest(ready, watched);
                 Host.Tap("StartPanel.Func_点击看广告增加20能量");
-                Assert.Equal(23, Pref.Energy);
+                Assert.Equal(24, Pref.Energy);
             }
             DDAd.sInstance.SetForTest(true, true);
             Host.Tap("StartPanel.Func_点击看广告增加20能量");
-            Assert.Equal(43, Pref.Energy);
+            Assert.Equal(44, Pref.Energy);
 
             // the energy window's ad: +20, capped at 80; at 80 the window no longer opens
-            foreach (int expected in new[] { 63, 80 })
+            foreach (int expected in new[] { 64, 80 })
             {
                 Host.Tap("StartPanel.Func_弹出能量窗口");
                 Assert.True(UI.energyTipPanel.activeSelf);
@@ -387,6 +401,7 @@ namespace Tests
             Assert.Equal(1, Pref.Sub副武器index);
             Assert.False(UI.guideMask.gameObject.activeSelf);
             Assert.True(UI.sayPanel.gameObject.activeSelf);
+            Assert.Equal("往后会有更多的星球前来助力，到时请领主阁下允许他们进入，协力消灭变异生物！", UI.sayPanel.str);
             Host.Tap("SayPanel.Func_点击继续");
             Assert.False(UI.sayPanel.gameObject.activeSelf);
             Assert.True(UI.clickPanel.gameObject.activeSelf);

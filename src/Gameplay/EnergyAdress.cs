@@ -48,6 +48,7 @@ public class EnergyAdress : MonoBehaviour
         {
             GamePref.sInstance.Energy = GamePref.sInstance.Energy + energygive;
         }
+        GamePref.sInstance.RecordDate_energy = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         if (GamePref.sInstance.Energy == 80)
         {
             timerText.text  = string.Empty;
@@ -91,6 +92,7 @@ public class EnergyAdress : MonoBehaviour
                 if (GamePref.sInstance.Energy < 80)
                 {
                     GamePref.sInstance.Energy += 1;
+                    GamePref.sInstance.RecordDate_energy = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 }
             }
             

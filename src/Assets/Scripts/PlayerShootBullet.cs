@@ -34,7 +34,7 @@ public class PlayerShootBullet : MonoBehaviour
         maxCount = (GamePref.sInstance.ShootSpeedLevel / 10)  + 2;
         if(maxCount > 14)
             maxCount = 14;
-        addRate = 1 / (sp / maxCount*1f);
+        addRate = 1 / (sp*1f / maxCount);
     }
 
     private void FiexdShoot()

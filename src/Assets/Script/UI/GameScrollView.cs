@@ -479,8 +479,8 @@ public class GameScrollView : MonoBehaviour
         if (!GamePref.sInstance.finishSubWeaponGuide) {
             UIManager.Instance.guideMask.gameObject.SetActive(false);
             UIManager.Instance.guideFinger.gameObject.SetActive(false);
-            UIManager.Instance.sayPanel.Func_遮罩显示();
             GamePref.clickTuXing = true;
+            UIManager.Instance.sayPanel.Func_遮罩显示();
         }
     }
     public void Func_点击海王星()
