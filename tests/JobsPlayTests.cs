@@ -268,6 +268,41 @@ namespace Tests
         }
 
         [Fact]
+        public void Job06_Kinds_FastTrackingLaunching()
+        {
+            Play();                                               // the gun fires on: no finger-up slowing
+            GamePref.wudi = true;
+            var fast = Spawn(EnemyType.Type_AddSpeed快速病毒, -4, 8);
+            var plain = Spawn(EnemyType.Type_Collision碰撞病毒, 4, 8);   // the same size, another kind
+            var follow = Spawn(EnemyType.Type_Follow追踪病毒, -4, 3);
+            var launcher = Spawn(EnemyType.Type_CreatChild发射病毒, 4, 3, 1000);
+            var weak = Spawn(EnemyType.Type_CreatChild发射病毒, -4, 12, 4);
+            foreach (var e in new[] { fast, plain, follow }) { e.curDir = Vector2.up; e.ControlMove(true); }
+            Vector3 fast0 = fast.transform.position, plain0 = plain.transform.position;
+            Run(0.3f);
+            Assert.True((fast.transform.position - fast0).magnitude > 1.3f * (plain.transform.position - plain0).magnitude);
+
+            Vector2 Toward(Enemy e) => ((Vector2)(G.player.transform.position - e.transform.position)).normalized;
+            Run(2);
+            Assert.True(Vector2.Dot(follow.curDir, Toward(follow)) > 0.9f);   // turned to the plane
+            Assert.Equal(0f, plain.curDir.x);                                 // the other kind only bounced
+
+            launcher.seq = 1001;
+            weak.seq = 1002;
+            Run(1.5f);
+            var small = EM.list.Where(v => v.seq > 1000 && v != launcher && v != weak).ToList();
+            Assert.Single(small);                                 // one launched, none from the weak launcher
+            Assert.Equal(launcher.seq, small[0].seq);
+            Assert.Equal(Enemy.EnemySize.Size5, small[0].size);
+            Assert.True(small[0].gameObject.activeSelf);
+            Assert.Equal(1000, launcher.Hp + small[0].Hp);        // its health came from the launcher's
+            Assert.Equal(4, weak.Hp);
+            Vector3 at = small[0].transform.position;
+            Run(0.5f);
+            Assert.NotEqual(at, small[0].transform.position);     // it moves off
+        }
+
+        [Fact]
         public void Job07_WavesOpenAtTheirDamage_BossBannerAndBackground()
         {
             Play(5);

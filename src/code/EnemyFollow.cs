@@ -1,8 +1,9 @@
 using UnityEngine;
 
-/*##追踪病毒：按血量换皮肤*/
+/*##追踪病毒：关卡中逐渐转向玩家飞机，碰到边界仍由 Enemy 反弹；按血量换皮肤*/
 public class EnemyFollow : MonoBehaviour
 {
+    private float turnRate = 1.5f; //每秒转向玩家的程度
     private Enemy enemy;
     public SpriteRenderer outSideSprite;//外环
     public SpriteRenderer inSideSprite;//内环
@@ -10,6 +11,16 @@ public class EnemyFollow : MonoBehaviour
     private void Awake()
     {
         enemy = GetComponent<Enemy>();
+    }
+
+    void FixedUpdate()
+    {
+        if (GameInit.Instance.curState != GameStates.Game || EnemyManger.Instance.speedFactor == 0.1f)
+        {
+            return;
+        }
+        Vector2 toPlayer = ((Vector2)(GameInit.Instance.player.transform.position - transform.position)).normalized;
+        enemy.curDir = (enemy.curDir + toPlayer * turnRate * Time.fixedDeltaTime).normalized;
     }
 
     public void SetColorByCheckpointsMaxHp()
