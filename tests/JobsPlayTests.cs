@@ -359,6 +359,12 @@ namespace Tests
             Assert.Equal(BuffState.蓝色, G.lastBuffState);
             Assert.False(icon.gameObject.activeSelf);
             Assert.Contains(Drops(e, 1), d => d % 15 != 0);
+
+            Pref.ShootSpeedLevel = 2;                             // the support plane fires at the plane's speed (issue 16)
+            var help = G.player.Spawnbuff_呼叫支援();
+            help.transform.position = G.player.transform.position;
+            Run(0.1f);
+            Assert.Equal(G.player.playerShootBullet.addRate, G.helpPlayer.addRate);
         }
 
         [Theory]

@@ -48,7 +48,7 @@ public class HelpPlayer : MonoBehaviour
         maxCount = (GamePref.sInstance.ShootSpeedLevel / 10)  + 2;
         if(maxCount > 14)
             maxCount = 14;
-        addRate = 1 / (sp / maxCount*1f);
+        addRate = 1 / (sp*1f / maxCount);
     }
     
     void Update()
