@@ -384,7 +384,7 @@ namespace Tests
             Host.Touch(TouchPhase.Began, 0.5f, 0.25f);            // held: main gun (1 a bullet) and sub-weapon at full rate
             var e = Spawn(EnemyType.Type_Empty普通病毒, 0, 2.5f);
             double sub = GameUpdateCenter.GetFuWuQi副武器火力(1, 1);   // 17 at level 1
-            Assert.Contains(Drops(e, 6, d => d >= sub), d => d >= sub);
+            Assert.Contains(Drops(e, 16, d => d >= sub), d => d >= sub);  // (the bouncing balls of SubWeapon5 come every 5 s)
         }
 
         [Fact]
