@@ -97,6 +97,10 @@ namespace Tests
             init = GameInit.Instance;
             Host.Tap("ResultPanel.ClickGameResultGetCoins3");
             Assert.Equal(1200, Coin);
+            int coins = UnityEngine.Object.FindObjectsOfType<PrefabCoin>().Length;
+            Host.Tap("ResultPanel.ClickGameResultGetCoins3");   // tapped again while the reload waits: no second ad or claim
+            Host.Tap("ResultPanel.ClickGameResultGetCoins");
+            Assert.Equal(coins, UnityEngine.Object.FindObjectsOfType<PrefabCoin>().Length);
             AssertBackHome(init);
 
             // the bar full: the lucky prize instead of x3, paid five times by LuckyPanel
@@ -280,6 +284,13 @@ namespace Tests
             Assert.Equal("0", Pref.CoinPool);
             Run(10);
             Assert.Equal("1", Pref.CoinPool);
+
+            // 25 s short of a day away: the countdown runs out with the panel open, and the pool stops there
+            Home(p => p.RecordDate = HoursAgo(24 - 25 / 3600.0));
+            Run(40);
+            string full = Pref.CoinPool;
+            Run(30);
+            Assert.Equal(full, Pref.CoinPool);
         }
 
         // ---------------- 17 ----------------
@@ -287,6 +298,12 @@ namespace Tests
         [Fact]
         public void J17_Energy_OnePointPerFiveMinutes_OfflineCounted_Plus20AfterWatchedAd_NeverAbove80()
         {
+            // the session's first load, 100 s away with 50 s left on the counter: its point, and the rest off the next one
+            GamePref._计算能量倒计时 = false;
+            Home(p => { p.CheckpointLevel = 3; p.Energy = 10; p.RecordDate_energy = HoursAgo(100 / 3600.0); p.EnergyTimer = 50; });
+            Assert.Equal(11, Pref.Energy);
+            Assert.InRange(Pref.EnergyTimer, 245, 250);
+
             // an hour away: 12 points; the five-minute counter as saved (this session's offline time already counted)
             GamePref._计算能量倒计时 = true;
             Home(p => { p.CheckpointLevel = 3; p.Energy = 10; p.RecordDate_energy = HoursAgo(1); p.EnergyTimer = 21; });
@@ -311,6 +328,12 @@ namespace Tests
                 Host.Tap("StartPanel.Func_点击看广告增加20能量");
                 Assert.Equal(24, Pref.Energy);
             }
+            Run(2.5f);                                      // no ad again after the tip has faded: it shows again
+            Assert.False(UI.NorewardTip.activeSelf);
+            DDAd.sInstance.SetForTest(false, false);
+            Host.Tap("StartPanel.Func_点击看广告增加20能量");
+            Assert.True(UI.NorewardTip.activeSelf);
+            Assert.Equal(1f, UI.NorewardTip.GetComponent<NorewardTip>().image.color.a);
             DDAd.sInstance.SetForTest(true, true);
             Host.Tap("StartPanel.Func_点击看广告增加20能量");
             Assert.Equal(44, Pref.Energy);

@@ -387,6 +387,17 @@ namespace Tests
             Assert.Contains(Drops(e, 16, d => d >= sub), d => d >= sub);  // (the bouncing balls of SubWeapon5 come every 5 s)
         }
 
+        // 天王星's net at the top of the screen with no virus anywhere: back to the pool, not stuck there
+        [Fact]
+        public void Job09_SubWeapon7Net_AtTheTopWithNoVirus_BackToPool()
+        {
+            ToHome();
+            var net = GamePool.SpawnSubWeaponBullet7(G.player);
+            net.transform.position = new Vector3(0, G.up - 0.4f, 0);
+            Run(0.1f);
+            Assert.False(net.activeSelf);
+        }
+
         [Fact]
         public void Job10_Win_ResultScreen_LevelUp_EnergyBack()
         {
@@ -409,6 +420,15 @@ namespace Tests
             Assert.Equal(80, Pref.Energy);
             Run(1.5f);                                            // the level path moves its mark on to level 2
             Assert.Equal("2", UI.showCurLevel.eyePos[2].GetComponentsInChildren<lvlUIprefabEye>()[0].text.text);
+
+            // the mark gone green (its eyes shrunk away), back in the pool and reused as a blue one: its eyes again
+            var green = UI.showCurLevel.eyePos[1].GetComponentsInChildren<lvlUIprefabEye>()[0];
+            GamePool.Despawn(green);
+            var blue = GamePool.SpawnLvlUIPrefabEye(UI.showCurLevel).GetComponent<lvlUIprefabEye>();
+            Assert.Same(green, blue);
+            blue.InitBlue(3, UI.showCurLevel.eyePos[2]);
+            Assert.Equal(Vector3.one, blue.leftEyePivot.localScale);
+            Assert.True(blue.rightEyePivot.gameObject.activeSelf);
         }
 
         [Fact]

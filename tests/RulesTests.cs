@@ -314,7 +314,7 @@ namespace Tests
             Assert.Equal(2.25, Coefficient(1, 1), 4);
         }
 
-        // No RecordDate yet: it is set to now, so nothing is eased.
+        // No RecordDate yet: it is set to now, so nothing is eased, and the level's coefficient is clamped as on later opens.
         [Fact]
         public void LevelTarget_FirstOpenWithoutRecordDate_SetsItAndKeepsCoefficient()
         {
@@ -322,6 +322,9 @@ namespace Tests
             GamePref.everyTimeFirstOpen = true;
             Assert.Equal(2.25, Coefficient(1, 1), 4);
             Assert.NotNull(Pref.RecordDate);
+            Levels(10, 1, 1);
+            GamePref.everyTimeFirstOpen = true;
+            Assert.Equal(30.0, Coefficient(1, 1), 4);
         }
     }
 

@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 namespace DD
 {
@@ -7,7 +7,7 @@ namespace DD
     {
         public static void Log(params object[] values)
         {
-            Console.WriteLine(values == null ? "null" : string.Join(" ", values));
+            Debug.Log(values == null ? "null" : string.Join(" ", values));
         }
     }
 }

@@ -29,13 +29,14 @@ public class EnergyAdress : MonoBehaviour
         {
             //计算能量给予
             GamePref._计算能量倒计时 = true;
-            if ((GamePref.sInstance.EnergyTimer + passtime) <= 300)
+            if ((GamePref.sInstance.EnergyTimer - passtime % 300) > 0)
             {
-                GamePref.sInstance.EnergyTimer += passtime;
+                GamePref.sInstance.EnergyTimer -= passtime % 300;
             }
             else
             {
-                GamePref.sInstance.EnergyTimer = 300;
+                GamePref.sInstance.EnergyTimer += 300 - passtime % 300;
+                energygive += 1;
             }
         }
 

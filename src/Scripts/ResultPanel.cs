@@ -159,6 +159,7 @@ public class ResultPanel : MonoBehaviour
 
         if(DD.DDAd.sInstance.RewardAdIsReady())
         {
+            click = true;
             DD.DDAd.sInstance.RewardAdShow(aSuccess =>
             {
                 if (aSuccess)

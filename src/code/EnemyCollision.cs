@@ -32,7 +32,7 @@ public class EnemyCollision : MonoBehaviour
 
                 if (e.type == EnemyType.Type_Collision碰撞病毒)
                 {
-                    if (self.Hp >= e.Hp)
+                    if (self.Hp > e.Hp || (self.Hp == e.Hp && self.GetInstanceID() > e.GetInstanceID()))
                     {
                         self.curDir = -self.curDir;
 

@@ -86,7 +86,7 @@ public class Button_GetCoin : MonoBehaviour
     {
         if (startRun)
         {
-            if (timer_pass == 24 * 3600)
+            if (allTime <= 0)
             {
                 return;
             }

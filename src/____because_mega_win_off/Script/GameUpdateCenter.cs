@@ -103,6 +103,9 @@ public class GameUpdateCenter {
 				aPlayerdifficultyCoeff = 0.7f;
 			}else if(x > 1800){
 				aPlayerdifficultyCoeff = 0.8f;
+			}else{
+				if(aPlayerdifficultyCoeff < 1)aPlayerdifficultyCoeff = 1;
+				if(aPlayerdifficultyCoeff > 30)aPlayerdifficultyCoeff = 30;
 			}
 		}else{
 			if(aPlayerdifficultyCoeff < 1)aPlayerdifficultyCoeff = 1;

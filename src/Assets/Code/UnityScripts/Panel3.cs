@@ -146,6 +146,7 @@ public class Panel3 : MonoBehaviour
             list.Add(m_金币价值nextGoinText.DOFade(0.5f, timer));
             list.Add(m_金币价值Image.DOFade(0.5f, timer));
         }
+        list.Add(image.DOFade(1, timer));
     }
 
     void Start()

@@ -441,6 +441,8 @@ public class GameScrollView : MonoBehaviour
                         GamePref.sInstance.Sub副武器index = index;
                         ClearPanel();
                         image.sprite = ResourceReference.Instance.SelectionSp_blue;
+                        Panel_副武器.SetActive(true);
+                        Init();
                         GameInit.Instance.player.SetSubWeaponBySave();
                         for (int i = 0; i < arrFlag.Length; i++) {
                             arrFlag[i].SetActive(false);

@@ -280,6 +280,10 @@ public class Sub1 : MonoBehaviour
             cor = null;
         }
 
+        for (int u = 0; u < twList.Count; u++)
+        {
+            twList[u].Kill();
+        }
         twList.Clear();
     }
 }

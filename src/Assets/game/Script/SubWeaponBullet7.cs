@@ -72,6 +72,7 @@ public class SubWeaponBullet7 : MonoBehaviour
         List<Enemy> listEnemy = new List<Enemy>();
         if(enemies.Length==0)
         {
+            GamePool.Despawn(this);
             return;
         }
         for (var i = 0; i < enemies.Length; i++)
@@ -103,7 +104,7 @@ public class SubWeaponBullet7 : MonoBehaviour
         {
             for (var i = 0; i < listEnemy.Count; i++)
             {
-                if (!listEnemy[i]._不会受伤)
+                if (!listEnemy[i]._不会受伤 && !listEnemy[i].close)
                 {
                     listEnemy[i].Func_暂停1f();
                     damage = GameUpdateCenter.GetFuWuQi副武器火力(GamePref.sInstance.Sub7火力Level, 7);

@@ -94,6 +94,10 @@ public class SubWeaponBullet8 : MonoBehaviour
 
     void OnDespawned()
     {
+        for (int i = 0; i < list.Count; i++)
+        {
+            list[i].Kill();
+        }
         for (int i = 0; i < psList.Count; i++)
         {
             psList[i].transform.SetParent(GameInit.Instance.ddPool);

@@ -40,6 +40,10 @@ public class GameBuff : MonoBehaviour
     }
     public void Init()
     {
+        if (tw1 != null)
+        {
+            tw1.Kill();
+        }
         sp1.color = new Color(1, 1, 1, 1);
         curDir = new Vector2(Random.Range(-1f, 1f), 1).normalized;
         this.DelayKill(("gamebuff5f" + gameObject.name));

@@ -26,6 +26,10 @@ public class lvlUIprefabEye : MonoBehaviour {
 		transform.localPosition = Vector3.zero;
 		transform.localScale = Vector3.one;
 		text.text = lvl.ToString();
+		leftEyePivot.localScale = Vector3.one;
+		rightEyePivot.localScale = Vector3.one;
+		leftEyePivot.gameObject.SetActive(true);
+		rightEyePivot.gameObject.SetActive(true);
 
 		if (lvl == 2 || lvl%5 == 0) {
 			Func_开眼 ();

@@ -19,11 +19,13 @@ public class lvlUIprefabPoint : MonoBehaviour {
 
 	public void InitOne()
 	{
+		one.transform.localScale = Vector3.one;
 		one.SetActive (true);
 		two.SetActive (false);
 	}
 	public void InitTwo()
 	{
+		two.transform.localScale = Vector3.one;
 		one.SetActive (false);
 		two.SetActive (true);
 	}

@@ -30,6 +30,7 @@ public class ShowBar : MonoBehaviour {
 		image.SetNativeSize ();
 
 		GameCoinText.text = GamePref.sInstance.GamingCoin+"";
+		mOldCoin = double.Parse(GamePref.sInstance.GamingCoin);
 		DD.DDEvent.AddListener (this, GameEventType.EH_EnemyHurted造成伤害,ShowProgress );
 		DD.DDEvent.AddListener (this , GameEventType.GC_GameCoin游戏中金币更新, ShowGameCoin);
 	}

@@ -164,7 +164,7 @@ public class PlayerControl : MonoBehaviour
                     }
                     DDEvent.SendEvent(GameEventType.FingerDown_手指按下, null);
                 }
-                if (Input.touches[0].phase == TouchPhase.Ended && isMouseDown)
+                if ((Input.touches[0].phase == TouchPhase.Ended || Input.touches[0].phase == TouchPhase.Canceled) && isMouseDown)
                 {
                     isMouseUp = true;
                     isMouseDown = false;

@@ -12,6 +12,8 @@ public class NorewardTip : MonoBehaviour
     
     public void Play()
     {
+        gameObject.SetActive(true);
+        image.color = new Color(image.color.r, image.color.g, image.color.b, 1);
         image.DOFade(0, 1f).SetDelay(1f).OnComplete(()=> { gameObject.SetActive(false); });
     }
 }

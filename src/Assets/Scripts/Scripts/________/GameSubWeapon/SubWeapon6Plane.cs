@@ -114,7 +114,7 @@ public class SubWeapon6Plane : MonoBehaviour
             Vector3 temp = Vector3.Lerp (this.transform.position, followPos, 0.1f * factor);
             this.transform.position = temp;
 
-            timer = timer + Time.deltaTime * factor;
+            if (!shoot) timer = timer + Time.deltaTime * factor;
             if (timer >= 1f && !shoot) {
                 shoot = true;
                 timer = 0f;
