@@ -24,18 +24,19 @@ public class EnergyAdress : MonoBehaviour
 
         passtime = Func_记录的时间和现在相差多少秒();
         int energygive = passtime / 300;
+        int energyrest = passtime % 300;
 
         if (!GamePref._计算能量倒计时)
         {
             //计算能量给予
             GamePref._计算能量倒计时 = true;
-            if ((GamePref.sInstance.EnergyTimer - passtime % 300) > 0)
+            if ((GamePref.sInstance.EnergyTimer - energyrest) > 0)
             {
-                GamePref.sInstance.EnergyTimer -= passtime % 300;
+                GamePref.sInstance.EnergyTimer -= energyrest;
             }
             else
             {
-                GamePref.sInstance.EnergyTimer += 300 - passtime % 300;
+                GamePref.sInstance.EnergyTimer += 300 - energyrest;
                 energygive += 1;
             }
         }

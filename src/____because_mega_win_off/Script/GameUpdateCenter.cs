@@ -94,6 +94,8 @@ public class GameUpdateCenter {
 		int aCheckpointLvl = GamePref.sInstance.CheckpointLevel;
 		GameUpdateCenter.Func_计算难度系数(); 
 		float aPlayerdifficultyCoeff = GamePref.sInstance.CheckPoint难度系数;
+		if(aPlayerdifficultyCoeff < 1)aPlayerdifficultyCoeff = 1;
+		if(aPlayerdifficultyCoeff > 30)aPlayerdifficultyCoeff = 30;
 		if(GamePref.everyTimeFirstOpen){
 			GamePref.everyTimeFirstOpen = false;
 			float x = Func_记录的时间和现在相差多少秒();
@@ -103,13 +105,7 @@ public class GameUpdateCenter {
 				aPlayerdifficultyCoeff = 0.7f;
 			}else if(x > 1800){
 				aPlayerdifficultyCoeff = 0.8f;
-			}else{
-				if(aPlayerdifficultyCoeff < 1)aPlayerdifficultyCoeff = 1;
-				if(aPlayerdifficultyCoeff > 30)aPlayerdifficultyCoeff = 30;
 			}
-		}else{
-			if(aPlayerdifficultyCoeff < 1)aPlayerdifficultyCoeff = 1;
-			if(aPlayerdifficultyCoeff > 30)aPlayerdifficultyCoeff = 30;
 		}
 
 		double x1 = aFire * aSpeed * aSecond * checkPointFactor * aPlayerdifficultyCoeff;
