@@ -141,7 +141,7 @@ public class Enemy : MonoBehaviour
 				}
 
 				doTextAnimation = true;
-				twDoText = DOTween.To(() => lerpHp, delegate(double x) { lerpHp = x; }, value, 0.4f).OnComplete(delegate
+				twDoText = DOTween.To(() => lerpHp, x => lerpHp = x, value, 0.4f).OnComplete(() =>
 				{
 					doTextAnimation = false;
 				});
@@ -157,11 +157,11 @@ public class Enemy : MonoBehaviour
 				DropCoinsOrBuff();
 				if (type != EnemyType.Type_DestoryBoom爆炸病毒 || size != EnemySize.Size5)
 				{
-					ControlMove(_move: false);
+					ControlMove(false);
 					ShowChid();
-					Transform transform = GamePool.DaltelioSpawn病毒死亡动画(this);
-					transform.transform.position = base.transform.position;
-					transform.GetComponent<EnemyDeathAnimation>().Func_播放死亡动画(radius);
+					Transform anim = GamePool.DaltelioSpawn病毒死亡动画(this);
+					anim.position = transform.position;
+					anim.GetComponent<EnemyDeathAnimation>().Func_播放死亡动画(radius);
 					GamePool.DaltelioSpawnEnemyBoomMusic(this);
 					GamePool.Despawn(this);
 					EnemyManger.Instance.list.Remove(this);
@@ -219,7 +219,7 @@ public class Enemy : MonoBehaviour
 		if (GameInit.Instance.uiBuff_点石成金 != null)
 		{
 			coin = GamePool.SpawnPrefabCoin(this);
-			coin.GetComponent<PrefabCoin>().Func_动画(base.transform.position);
+			coin.GetComponent<PrefabCoin>().Func_动画(transform.position);
 			gameCoin = double.Parse(GamePref.sInstance.GamingCoin);
 			gameCoin += GameUpdateCenter.GetJinbi金币价值(GamePref.sInstance.Coin金币价值Level);
 			GamePref.sInstance.GamingCoin = gameCoin.ToString();
@@ -232,17 +232,17 @@ public class Enemy : MonoBehaviour
 		{
 			if (GameInit.Instance.uiBuff_强化火力)
 			{
-				Hurted(GameUpdateCenter.GetFire火力(GamePref.sInstance.FireLevel) * 5.0 * (double)triggerCount);
+				Hurted(GameUpdateCenter.GetFire火力(GamePref.sInstance.FireLevel) * 5.0 * triggerCount);
 			}
 			else
 			{
-				Hurted(GameUpdateCenter.GetFire火力(GamePref.sInstance.FireLevel) * (double)triggerCount);
+				Hurted(GameUpdateCenter.GetFire火力(GamePref.sInstance.FireLevel) * triggerCount);
 			}
 
 			if (GameInit.Instance.uiBuff_点石成金 != null)
 			{
 				coin = GamePool.SpawnPrefabCoin(this);
-				coin.GetComponent<PrefabCoin>().Func_动画(base.transform.position);
+				coin.GetComponent<PrefabCoin>().Func_动画(transform.position);
 				gameCoin = double.Parse(GamePref.sInstance.GamingCoin);
 				gameCoin += GameUpdateCenter.GetJinbi金币价值(GamePref.sInstance.Coin金币价值Level) * (double)triggerCount;
 				GamePref.sInstance.GamingCoin = gameCoin.ToString();
@@ -322,7 +322,7 @@ public class Enemy : MonoBehaviour
 	public void Func_暂停1f()
 	{
 		move = false;
-		this.DelayCall(1f, delegate
+		this.DelayCall(1f, () =>
 		{
 			move = true;
 		});
@@ -356,7 +356,7 @@ public class Enemy : MonoBehaviour
 			GamePool.DaltelioSpawnEnemyHurtMusic(this);
 			if (tw_hurted == null)
 			{
-				tw_hurted = hurtedTweenRoot.DOShakeScale(0.1f, -0.33f, 50, 90f).OnComplete(delegate
+				tw_hurted = hurtedTweenRoot.DOShakeScale(0.1f, -0.33f, 50, 90f).OnComplete(() =>
 				{
 					tw_hurted.Kill();
 					tw_hurted = null;
@@ -394,7 +394,7 @@ public class Enemy : MonoBehaviour
 				GameInit.Instance.pool.Despawn(col.transform);
 				go = GamePool.Spawn普通子弹打击效果(this);
 				bulletPos = col.transform.position;
-				go.transform.position = new Vector3(bulletPos.x, bulletPos.y + 0.1f, base.transform.position.z - 1f);
+				go.transform.position = new Vector3(bulletPos.x, bulletPos.y + 0.1f, transform.position.z - 1f);
 				go.transform.rotation = Quaternion.AngleAxis(Random.Range(0, 360), Vector3.forward);
 				go.Func_动画();
 			}
@@ -474,20 +474,20 @@ public class Enemy : MonoBehaviour
 				return;
 			}
 
-			Vector3 position = new Vector3(base.transform.position.x, base.transform.position.y, child[0].depth);
+			Vector3 position = new Vector3(transform.position.x, transform.position.y, child[0].depth);
 			position += new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f));
 			child[0].SetPosition(position);
-			child[0].gameObject.SetActive(value: true);
+			child[0].gameObject.SetActive(true);
 			child[0].SetChildCurDirAndSpeed();
 			child[0].PlayAnimation();
-			child[0].ControlMove(_move: true);
-			Vector3 position2 = new Vector3(base.transform.position.x, base.transform.position.y, child[1].depth);
+			child[0].ControlMove(true);
+			Vector3 position2 = new Vector3(transform.position.x, transform.position.y, child[1].depth);
 			position2 += new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f));
 			child[1].SetPosition(position2);
-			child[1].gameObject.SetActive(value: true);
+			child[1].gameObject.SetActive(true);
 			child[1].SetChildCurDirAndSpeed();
 			child[1].PlayAnimation();
-			child[1].ControlMove(_move: true);
+			child[1].ControlMove(true);
 			if (GameInit.Instance.uiBuff_巨化病毒 != null)
 			{
 				child[0].transform.localScale *= 1.5f;
@@ -521,27 +521,27 @@ public class Enemy : MonoBehaviour
 	{
 		if (child != null && child.Count == 3)
 		{
-			Vector3 position = new Vector3(base.transform.position.x, base.transform.position.y, child[0].depth);
+			Vector3 position = new Vector3(transform.position.x, transform.position.y, child[0].depth);
 			position += new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f));
 			child[0].SetPosition(position);
-			child[0].gameObject.SetActive(value: true);
+			child[0].gameObject.SetActive(true);
 			child[0].SetChildCurDirAndSpeed();
 			child[0].PlayAnimation();
-			child[0].ControlMove(_move: true);
-			Vector3 position2 = new Vector3(base.transform.position.x, base.transform.position.y, child[1].depth);
+			child[0].ControlMove(true);
+			Vector3 position2 = new Vector3(transform.position.x, transform.position.y, child[1].depth);
 			position2 += new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f));
 			child[1].SetPosition(position2);
-			child[1].gameObject.SetActive(value: true);
+			child[1].gameObject.SetActive(true);
 			child[1].SetChildCurDirAndSpeed();
 			child[1].PlayAnimation();
-			child[1].ControlMove(_move: true);
-			Vector3 position3 = new Vector3(base.transform.position.x, base.transform.position.y, child[2].depth);
+			child[1].ControlMove(true);
+			Vector3 position3 = new Vector3(transform.position.x, transform.position.y, child[2].depth);
 			position3 += new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f));
 			child[2].SetPosition(position3);
-			child[2].gameObject.SetActive(value: true);
+			child[2].gameObject.SetActive(true);
 			child[2].SetChildCurDirAndSpeed();
 			child[2].PlayAnimation();
-			child[2].ControlMove(_move: true);
+			child[2].ControlMove(true);
 			if (GameInit.Instance.uiBuff_巨化病毒 != null)
 			{
 				child[0].transform.localScale *= 1.5f;
@@ -559,29 +559,29 @@ public class Enemy : MonoBehaviour
 		if (size != EnemySize.Size5)
 		{
 			System.Random random = new System.Random(EnemyManger.Instance.list.Count + DateTime.Now.Second);
-			double num = (random.NextDouble() * 0.4000000059604645 + 0.10000000149011612) * constHP;
-			num = Math.Ceiling(num);
-			EnemyManger.Instance.allEnemyHP -= num;
+			double childHp = (random.NextDouble() * 0.4f + 0.1f) * constHP;
+			childHp = Math.Ceiling(childHp);
+			EnemyManger.Instance.allEnemyHP -= childHp;
 			if (child == null)
 			{
 				child = new List<Enemy>();
 			}
 
-			Enemy component = EnemyManger.Instance.Func_生成一个enemgy(type).GetComponent<Enemy>();
-			component.seq = seq;
-			component.size = (EnemySize)(size + 1);
-			component.SetHP(num);
-			component.SetColor();
-			component.SetRadius();
-			child.Add(component);
-			component.Division();
+			Enemy newChild = EnemyManger.Instance.Func_生成一个enemgy(type).GetComponent<Enemy>();
+			newChild.seq = seq;
+			newChild.size = (EnemySize)(size + 1);
+			newChild.SetHP(childHp);
+			newChild.SetColor();
+			newChild.SetRadius();
+			child.Add(newChild);
+			newChild.Division();
 		}
 	}
 
 	private void DropCoinsOrBuff()
 	{
-		Transform transform = GamePool.SpawnPrefabCoin(this);
-		transform.GetComponent<PrefabCoin>().Func_动画(base.transform.position);
+		Transform prefabCoin = GamePool.SpawnPrefabCoin(this);
+		prefabCoin.GetComponent<PrefabCoin>().Func_动画(transform.position);
 		gameCoin = double.Parse(GamePref.sInstance.GamingCoin);
 		gameCoin += GameUpdateCenter.GetJinbi金币价值(GamePref.sInstance.Coin金币价值Level);
 		GamePref.sInstance.GamingCoin = gameCoin.ToString();
@@ -596,62 +596,62 @@ public class Enemy : MonoBehaviour
 
 		if (GameInit.Instance.GameBuffCount < 20)
 		{
-			GameBuff[] componentsInChildren = GameInit.Instance.ddPool.gameObject.GetComponentsInChildren<GameBuff>();
-			if (componentsInChildren.Length >= 3)
+			GameBuff[] buffs = GameInit.Instance.ddPool.gameObject.GetComponentsInChildren<GameBuff>();
+			if (buffs.Length >= 3)
 			{
 				return;
 			}
 
 			string name = gameObject.name;
-			int num = int.Parse(name.Substring(name.Length - 3, 3));
-			Random.InitState(DateTime.Now.Second * (int)(base.transform.transform.position.x * base.transform.position.y * base.transform.position.z * Time.time * 10f) + num * 10);
+			int poolIndex = int.Parse(name.Substring(name.Length - 3, 3));
+			Random.InitState(DateTime.Now.Second * (int)(transform.position.x * transform.position.y * transform.position.z * Time.time * 10f) + poolIndex * 10);
 			float value = Random.value;
-			float num2 = 0f;
+			float dropChance = 0f;
 			switch (size)
 			{
 			case EnemySize.Size1:
-				num2 = 0.7f;
+				dropChance = 0.7f;
 				break;
 			case EnemySize.Size2:
-				num2 = 0.25f;
+				dropChance = 0.25f;
 				break;
 			case EnemySize.Size3:
-				num2 = 0.2f;
+				dropChance = 0.2f;
 				break;
 			case EnemySize.Size4:
-				num2 = 0.15f;
+				dropChance = 0.15f;
 				break;
 			case EnemySize.Size5:
-				num2 = 0.1f;
+				dropChance = 0.1f;
 				break;
 			}
 
-			if (value < num2)
+			if (value < dropChance)
 			{
 				GameInit.Instance.Func_根据关卡等级设置buffList();
-				BuffType buffType2 = GameInit.Instance.buffList[Random.Range(0, GameInit.Instance.buffList.Count)];
-				if (GamePref.sInstance.CheckpointLevel >= 5 && buffType2 != BuffType.buff_强化火力 && buffType2 != BuffType.buff_点石成金 && buffType2 != BuffType.buff_强化射速 && buffType2 != BuffType.buff_呼叫支援 && UnityEngine.Random.value < 0.4f)
+				BuffType buffType = GameInit.Instance.buffList[Random.Range(0, GameInit.Instance.buffList.Count)];
+				if (GamePref.sInstance.CheckpointLevel >= 5 && buffType != BuffType.buff_强化火力 && buffType != BuffType.buff_点石成金 && buffType != BuffType.buff_强化射速 && buffType != BuffType.buff_呼叫支援 && Random.value < 0.4f)
 				{
-					float value2 = UnityEngine.Random.value;
-					if (value2 < 0.25f)
+					float goodBuffRoll = Random.value;
+					if (goodBuffRoll < 0.25f)
 					{
-						buffType2 = BuffType.buff_强化火力;
+						buffType = BuffType.buff_强化火力;
 					}
-					else if (value2 < 0.5f)
+					else if (goodBuffRoll < 0.5f)
 					{
-						buffType2 = BuffType.buff_点石成金;
+						buffType = BuffType.buff_点石成金;
 					}
-					else if (value2 < 0.75f)
+					else if (goodBuffRoll < 0.75f)
 					{
-						buffType2 = BuffType.buff_强化射速;
+						buffType = BuffType.buff_强化射速;
 					}
 					else
 					{
-						buffType2 = BuffType.buff_呼叫支援;
+						buffType = BuffType.buff_呼叫支援;
 					}
 				}
 
-				Func_根据类型产生buff(buffType2);
+				Func_根据类型产生buff(buffType);
 				GameInit.Instance.GameBuffCount++;
 			}
 		}
@@ -659,44 +659,44 @@ public class Enemy : MonoBehaviour
 
 	private void Func_根据类型产生buff(BuffType buffType)
 	{
-		GameObject gameObject = null;
+		GameObject buff = null;
 		switch (buffType)
 		{
 		case BuffType.buff_弱化病毒:
-			gameObject = GamePool.Spawnbuff_弱化病毒(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_弱化病毒(this);
+			buff.transform.position = transform.position;
 			break;
 		case BuffType.buff_活化病毒:
-			gameObject = GamePool.Spawnbuff_活化病毒(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_活化病毒(this);
+			buff.transform.position = transform.position;
 			break;
 		case BuffType.buff_巨化病毒:
-			gameObject = GamePool.Spawnbuff_巨化病毒(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_巨化病毒(this);
+			buff.transform.position = transform.position;
 			break;
 		case BuffType.buff_点石成金:
-			gameObject = GamePool.Spawnbuff_点石成金(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_点石成金(this);
+			buff.transform.position = transform.position;
 			break;
 		case BuffType.buff_限制移动:
-			gameObject = GamePool.Spawnbuff_限制移动(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_限制移动(this);
+			buff.transform.position = transform.position;
 			break;
 		case BuffType.buff_强化火力:
-			gameObject = GamePool.Spawnbuff_强化火力(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_强化火力(this);
+			buff.transform.position = transform.position;
 			break;
 		case BuffType.buff_强化射速:
-			gameObject = GamePool.Spawnbuff_强化射速(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_强化射速(this);
+			buff.transform.position = transform.position;
 			break;
 		case BuffType.buff_呼叫支援:
-			gameObject = GamePool.Spawnbuff_呼叫支援(this);
-			gameObject.transform.position = base.transform.position;
+			buff = GamePool.Spawnbuff_呼叫支援(this);
+			buff.transform.position = transform.position;
 			break;
 		}
 
-		GameInit.Instance.gameBuffList.Add(gameObject.GetComponent<GameBuff>());
+		GameInit.Instance.gameBuffList.Add(buff.GetComponent<GameBuff>());
 	}
 
 	public void HandleDespawn()
@@ -705,25 +705,25 @@ public class Enemy : MonoBehaviour
 		is巨化 = false;
 		close = false;
 		child.Clear();
-		base.transform.localScale = Vector3.one;
+		transform.localScale = Vector3.one;
 	}
 
 	public void Func_还原缩放()
 	{
-		Vector3 zero = Vector3.zero;
+		Vector3 ownScale = Vector3.zero;
 		if (suckerEnemy != null)
 		{
 			if (suckerEnemy.type == EnemyType.Type_Sucker吸附病毒)
 			{
-				Vector3 vector = suckerEnemy.radius * 2f * Vector3.one;
-				zero = new Vector3(radius * 2f, radius * 2f, 1f);
-				base.transform.localScale = new Vector3(zero.x / vector.x, zero.y / vector.y, 1f);
+				Vector3 suckerScale = suckerEnemy.radius * 2f * Vector3.one;
+				ownScale = new Vector3(radius * 2f, radius * 2f, 1f);
+				transform.localScale = new Vector3(ownScale.x / suckerScale.x, ownScale.y / suckerScale.y, 1f);
 			}
 		}
 		else
 		{
-			zero = new Vector3(radius * 2f, radius * 2f, 1f);
-			base.transform.localScale = zero;
+			ownScale = new Vector3(radius * 2f, radius * 2f, 1f);
+			transform.localScale = ownScale;
 		}
 	}
 
@@ -758,7 +758,7 @@ public class Enemy : MonoBehaviour
 			break;
 		}
 
-		base.transform.localScale = Vector3.one * radius * 2f;
+		transform.localScale = Vector3.one * radius * 2f;
 	}
 
 	public void SetRandomSize_非巨型()
@@ -809,9 +809,9 @@ public class Enemy : MonoBehaviour
 	public Vector3 SetPositonUpBorder()
 	{
 		float y = GameInit.Instance.enemyPoint.transform.position.y;
-		float num = GameInit.Instance.left + radius;
-		float num2 = GameInit.Instance.right - radius;
-		return new Vector3(Random.Range(num, num2), y, depth);
+		float minX = GameInit.Instance.left + radius;
+		float maxX = GameInit.Instance.right - radius;
+		return new Vector3(Random.Range(minX, maxX), y, depth);
 	}
 
 	public Vector3 SetPositonByDepth(Vector3 pos)
@@ -822,7 +822,7 @@ public class Enemy : MonoBehaviour
 
 	public void SetPosition(Vector3 pos)
 	{
-		base.transform.position = pos;
+		transform.position = pos;
 		EnemyManger.Instance.SetPosBySizeBydepthByIndex(this);
 	}
 
