@@ -41,8 +41,8 @@ public class GamePlayer : MonoBehaviour
     private void Func_复活的时候重置数据()
     {
         playerControl.Speed = 1;
-        var plane = GamePref.sInstance.Sub副武器index;
-        if (plane == 7)
+        var subWeaponIndex = GamePref.sInstance.Sub副武器index;
+        if (subWeaponIndex == (int)SubWeaponType.金星_浮游炮)
         {
             SubWeapon6Plane1.gameObject.SetActive(true);
             SubWeapon6Plane2.gameObject.SetActive(true);
@@ -54,7 +54,7 @@ public class GamePlayer : MonoBehaviour
     public void Func_开启保护罩()
     {
         GamePref.wudi = true;
-        go_保护罩.gameObject.SetActive(true);
+        go_保护罩.SetActive(true);
         Func_复活的时候重置数据();
         this.DelayCall(5, () =>
         {
@@ -100,8 +100,8 @@ public class GamePlayer : MonoBehaviour
             DDVibrator.Vibrate毫秒(50);
         }
         gameObject.SetActive(false);
-        var plane = GamePref.sInstance.Sub副武器index;
-        if (plane == 7)
+        var subWeaponIndex = GamePref.sInstance.Sub副武器index;
+        if (subWeaponIndex == (int)SubWeaponType.金星_浮游炮)
         {
             SubWeapon6Plane1.gameObject.SetActive(false);
             SubWeapon6Plane2.gameObject.SetActive(false);

@@ -75,7 +75,7 @@ public class PlayerShootBullet : MonoBehaviour
                 count = 16;
         }
         
-        var size = (float) count * bulletSize + bulletSpaace * (count - 1);
+        var size = count * bulletSize + bulletSpaace * (count - 1);
         var list = new List<Vector3>();
         for (int i = 0; i < count; i++)
         {
@@ -87,7 +87,7 @@ public class PlayerShootBullet : MonoBehaviour
             var t = Func_根据最新的buff状态设置sp();
             t.position = player.shootPoint.position;
             t.GetComponent<Bullet>().startPos = player.shootPoint.position;
-            t.GetComponent<Bullet>().dir = list[i] - Vector3.zero;
+            t.GetComponent<Bullet>().dir = list[i];
             t.GetComponent<Bullet>().move = true;
         }
     }

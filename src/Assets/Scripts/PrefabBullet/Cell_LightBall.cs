@@ -36,7 +36,7 @@ public class Cell_LightBall : MonoBehaviour
         if (GameInit.Instance._副武器满级试用 &&
             GameInit.Instance._满级解锁副武器类型 == SubWeaponType.海王星_反弹球)
         {
-            lvl = 40; //强度默认满级
+            lvl = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别(5); //强度默认满级
             time = 5 + (lvl - 1) * 0.1f;
         }
 

@@ -68,8 +68,7 @@ public class HelpPlayer : MonoBehaviour
                 endPos = target.position + followDir + Vector3.right * 2;
             }
 
-            var pos = Vector3.Lerp(transform.position, endPos, Time.deltaTime * smooth * dis);
-            transform.position = pos;
+            transform.position = Vector3.Lerp(transform.position, endPos, Time.deltaTime * smooth * dis);
         }
     }
 
@@ -112,7 +111,7 @@ public class HelpPlayer : MonoBehaviour
                 count = 16;
         }
 
-        var size = (float) count * bulletSize + bulletSpaace * (count - 1);
+        var size = count * bulletSize + bulletSpaace * (count - 1);
         var list = new List<Vector3>();
         for (int i = 0; i < count; i++)
         {
@@ -124,7 +123,7 @@ public class HelpPlayer : MonoBehaviour
             var t = Func_根据最新的buff状态设置sp();
             t.position = shootPoint.position;
             t.GetComponent<Bullet>().startPos = shootPoint.position;
-            t.GetComponent<Bullet>().dir = list[i] - Vector3.zero;
+            t.GetComponent<Bullet>().dir = list[i];
             t.GetComponent<Bullet>().move = true;
         }
 

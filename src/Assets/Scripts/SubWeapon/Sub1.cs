@@ -17,11 +17,11 @@ public class Sub1 : MonoBehaviour
 
     private bool _激活 = false;
 
-    private float time0 = 0.2f;
+    private float expandTime = 0.2f;
     private float time = 1f;
-    private float time1 = 0.5f;
-    private float time2 = 1f;
-    private float time3 = 10f;
+    private float shrinkTime = 0.5f;
+    private float waitTime = 1f;
+    private float spinTime = 10f;
 
     private Coroutine cor;
     private List<Tweener> twList;
@@ -30,17 +30,17 @@ public class Sub1 : MonoBehaviour
     private int Func_计算强度()
     {
         int lvl = GamePref.sInstance.Sub1强度Level;
-        int fire = 1 + lvl / 10;
-        if(fire >= 5)
-            fire = 5;
+        int ballCount = 1 + lvl / 10;
+        if(ballCount >= 5)
+            ballCount = 5;
         time = 3 + (lvl - 1) * 0.2f;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.水星_水球)
         {
-            fire = 5;
-            lvl = 40;
+            ballCount = 5;
+            lvl = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别(1);
             time = 3 + (lvl - 1) * 0.2f;
         }
-        return fire;
+        return ballCount;
     }
 
     public void Play()
@@ -52,8 +52,8 @@ public class Sub1 : MonoBehaviour
         q4.gameObject.SetActive(false);
         q5.gameObject.SetActive(false);
         
-        int level = Func_计算强度();
-        if (level == 1)
+        int ballCount = Func_计算强度();
+        if (ballCount == 1)
         {
             qList = new List<Transform>()
             {
@@ -64,7 +64,7 @@ public class Sub1 : MonoBehaviour
                 Vector3.up * 2.5f,
             };
         }
-        else if (level == 2)
+        else if (ballCount == 2)
         {
             qList = new List<Transform>()
             {
@@ -78,7 +78,7 @@ public class Sub1 : MonoBehaviour
                 Vector3.right * 2.5f,
             };
         }
-        else if (level == 3)
+        else if (ballCount == 3)
         {
             qList = new List<Transform>()
             {
@@ -94,7 +94,7 @@ public class Sub1 : MonoBehaviour
                 Quaternion.Euler(Vector3.back * 120f)*Vector3.up * 2.5f,
             };
         }
-        else if (level == 4)
+        else if (ballCount == 4)
         {
             qList = new List<Transform>()
             {
@@ -136,7 +136,7 @@ public class Sub1 : MonoBehaviour
         for (int i = 0; i < qList.Count; i++)
         {
             qList[i].gameObject.SetActive(true);
-            qList[i].transform.localScale = Vector3.zero;
+            qList[i].localScale = Vector3.zero;
         }
 
         if (!gameObject.activeSelf)
@@ -154,11 +154,11 @@ public class Sub1 : MonoBehaviour
     {
         while (true)
         {
-            yield return new WaitForSeconds(time2);
+            yield return new WaitForSeconds(waitTime);
             for (int i = 0; i < qList.Count; i++)
             {
-                twList.Add(qList[i].DOScale(1, time0));
-                twList.Add(qList[i].DOLocalMove(vList[i], time0));
+                twList.Add(qList[i].DOScale(1, expandTime));
+                twList.Add(qList[i].DOLocalMove(vList[i], expandTime));
             }
 
             if (normal)
@@ -179,7 +179,7 @@ public class Sub1 : MonoBehaviour
 
             yield return twList[twList.Count -1].WaitForCompletion();
             twList.Clear();
-            twList.Add(transform.DORotate(Vector3.forward * 360*10, time3, RotateMode.FastBeyond360).SetEase(Ease.Linear));
+            twList.Add(transform.DORotate(Vector3.forward * 360*10, spinTime, RotateMode.FastBeyond360).SetEase(Ease.Linear));
             if (normal)
             {
                 for (int u = 0; u < twList.Count; u++)
@@ -200,7 +200,7 @@ public class Sub1 : MonoBehaviour
 
             for (int i = 0; i < qList.Count; i++)
             {
-                twList.Add(qList[i].DOScale(0, time1));
+                twList.Add(qList[i].DOScale(0, shrinkTime));
             }
 
             if (normal)

@@ -21,17 +21,16 @@ public class Sub1TriggerCollsion : MonoBehaviour
                 return;
             if(e._不会受伤)
                 return;
-            var h = e.Hp;
-            if(h <= 0)
+            if(e.Hp <= 0)
                 return;
             if (!e.hurtBysub1)
             {
-                var h2 = GameUpdateCenter.GetFuWuQi副武器火力(GamePref.sInstance.Sub1火力Level,1);
+                var damage = GameUpdateCenter.GetFuWuQi副武器火力(GamePref.sInstance.Sub1火力Level,1);
                 if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.水星_水球)
                 {
-                    h2 = e.constHP * GamePref.maxLvlFactor;
+                    damage = e.constHP * GamePref.maxLvlFactor;
                 }
-                e.Hurted(h2);
+                e.Hurted(damage);
                 e.curDir = -e.curDir;
                 e.hurtBysub1 = true;
                 GamePool.Music_病毒爆炸3(this);

@@ -38,7 +38,7 @@ public class SubWeaponBullet3 : MonoBehaviour
         float qiangdu = 1 + (level - 1) * 0.05f;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.太阳_激光)
         {
-            level = 40;
+            level = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (3);
             qiangdu = 1 + (level - 1) * 0.05f;
         }
         return qiangdu;

@@ -7,7 +7,7 @@ public class SubWeaponBullet4 : MonoBehaviour
     public GameObject target;
     float speed = 5f;
     float fingerFactor = 1f;
-    public double damage = 1f;
+    public double damage = 1;
     // Start is called before the first frame update
     void Start()
     {
@@ -85,10 +85,10 @@ public class SubWeaponBullet4 : MonoBehaviour
             }
             GamePool.Music_副武器6(this);
             GamePool.Despawn(this);
-            var main = GamePool.SpawnMinghuangXingBoom(this);
-            main.transform.rotation = Quaternion.Euler(new Vector3(-90, 0, 0));
-            main.transform.position = transform.position;
-            main.transform.localScale = Vector3.one * 0.5f;
+            var boom = GamePool.SpawnMinghuangXingBoom(this);
+            boom.transform.rotation = Quaternion.Euler(new Vector3(-90, 0, 0));
+            boom.transform.position = transform.position;
+            boom.transform.localScale = Vector3.one * 0.5f;
         }
     }
 
@@ -103,10 +103,10 @@ public class SubWeaponBullet4 : MonoBehaviour
         if(target ==null || !target.activeSelf)
         {
             target = null;
-            var list = GameObject.FindGameObjectsWithTag("tag_enemy");
-            if (list.Length > 0)
+            var enemies = GameObject.FindGameObjectsWithTag("tag_enemy");
+            if (enemies.Length > 0)
             {
-                target = list[0];
+                target = enemies[0];
             }
         }
     }

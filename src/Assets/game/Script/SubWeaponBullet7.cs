@@ -78,16 +78,16 @@ public class SubWeaponBullet7 : MonoBehaviour
         for (var i = 0; i < enemies.Length; i++)
         {
             var dis = Vector2.Distance(transform.position,enemies[i].transform.position);
-            var r = Func_计算强度_雷电球的半径();
-            if(dis<r)
+            var radius = Func_计算强度_雷电球的半径();
+            if(dis<radius)
             {
                 listEnemy.Add(enemies[i].GetComponent<Enemy>());
             }
         }
 
-        var s = (GamePool.Spawn雷电炸开特效(this)).gameObject;
-        s.transform.position = transform.position;
-        s.transform.localScale = Vector3.one *Func_计算强度_雷电球表现的大小();
+        var effect = GamePool.Spawn雷电炸开特效(this).gameObject;
+        effect.transform.position = transform.position;
+        effect.transform.localScale = Vector3.one *Func_计算强度_雷电球表现的大小();
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.天王星_电网)
         {
             for (var i = 0; i < listEnemy.Count; i++)
@@ -128,7 +128,7 @@ public class SubWeaponBullet7 : MonoBehaviour
         float qiangdu = 2 + (level - 1) * 0.05f;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.天王星_电网)
         {
-            level = 40;
+            level = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (7);
             qiangdu = 2 + (level - 1) * 0.05f;
         }
         return qiangdu;

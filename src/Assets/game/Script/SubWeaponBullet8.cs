@@ -52,12 +52,12 @@ public class SubWeaponBullet8 : MonoBehaviour
         transform.rotation = Quaternion.identity;
         dianju1.rotation = Quaternion.identity;
         dianju2.rotation = Quaternion.identity;
-        float scaleTime = 1f;
+        float spinTime = 1f;
         float moveTime = 2.5f;
         float roteTime = 0.2f;
         float runTime = 4f;
 
-        list.Add(transform.DORotate(Vector3.forward * 360, scaleTime, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1).SetId(1001));
+        list.Add(transform.DORotate(Vector3.forward * 360, spinTime, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1).SetId(1001));
         qiangdu = Func_计算强度();
 
         list.Add(dianju1.DOBlendableLocalMoveBy(new Vector3(-qiangdu, 0, 0), moveTime).SetId(1001));
@@ -75,7 +75,7 @@ public class SubWeaponBullet8 : MonoBehaviour
         float qiangdu = 1 + (level - 1) * 0.05f;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.土星_电锯)
         {
-            level = 40;
+            level = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (8);
             qiangdu = 1 + (level - 1) * 0.05f;
         }
         return qiangdu;
@@ -86,7 +86,7 @@ public class SubWeaponBullet8 : MonoBehaviour
         float qiangdu = 1 + (level - 1) * 0.05f;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.土星_电锯)
         {
-            level = 40;
+            level = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (8);
             qiangdu = 1 + (level - 1) * 0.05f;
         }
         return qiangdu;

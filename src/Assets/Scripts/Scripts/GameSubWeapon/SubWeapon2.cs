@@ -29,16 +29,16 @@ public class SubWeapon2 : MonoBehaviour {
 
     int Func_计算强度(){
         int lvl = GamePref.sInstance.Sub2强度Level;
-        int temp = 60 - (lvl - 1) * 1;
+        int interval = 60 - (lvl - 1) * 1;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.火星_火焰弹) {
-            lvl = 40;
-            temp = 60 - (lvl - 1) * 1;
+            lvl = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (2);
+            interval = 60 - (lvl - 1) * 1;
         }
 
         if (fingerUp) {
-            temp *= 10;
+            interval *= 10;
         }
-        return temp;
+        return interval;
     }
 
     void FixedUpdate () {

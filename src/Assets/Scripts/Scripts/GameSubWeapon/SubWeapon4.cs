@@ -30,16 +30,15 @@ public class SubWeapon4 : MonoBehaviour {
 	}
 
     int Func_计算强度(){
-        int temp = 0;
         int lvl = GamePref.sInstance.Sub4强度Level;
-        temp = 120 - (lvl-1);
+        int interval = 120 - (lvl-1);
 
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.冥王星_追踪导弹) {
-            lvl = 40;
-            temp = 120 - (lvl-1);
+            lvl = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (4);
+            interval = 120 - (lvl-1);
         }
 
-        return temp;
+        return interval;
     }
 
     void FixedUpdate () {

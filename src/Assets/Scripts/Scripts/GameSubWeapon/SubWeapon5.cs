@@ -31,12 +31,12 @@ public class SubWeapon5 : MonoBehaviour {
 
     float Func_计算强度(){
         int lvl = GamePref.sInstance.Sub5强度Level;
-        float temp = 5f - (lvl - 1) * 0.05f;
+        float interval = 5f - (lvl - 1) * 0.05f;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.海王星_反弹球) {
-            lvl = 40;
-            temp = 5f - (lvl - 1) * 0.05f;
+            lvl = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (5);
+            interval = 5f - (lvl - 1) * 0.05f;
         }
-        return temp;
+        return interval;
     }
 
     void FixedUpdate () {

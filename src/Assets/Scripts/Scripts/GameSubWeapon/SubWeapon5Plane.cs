@@ -10,8 +10,8 @@ public class SubWeapon5Plane : MonoBehaviour {
     public bool isOk = false;
     bool shoot = false;
     int index = 0;
-    Vector3 dir;
-    float timer_1 = 0f;
+    Vector3 offset;
+    float shootTimer = 0f;
     float rate = 1f;
 
     void Awake() {
@@ -67,17 +67,17 @@ public class SubWeapon5Plane : MonoBehaviour {
 
             if (target != null) {
                 
-                this.transform.position = Vector3.MoveTowards(this.transform.position,target.position + dir,5f);
-                if (!shoot && Vector2.Distance (this.transform.position, target.position + dir) < 0.1f) {
+                this.transform.position = Vector3.MoveTowards(this.transform.position,target.position + offset,5f);
+                if (!shoot && Vector2.Distance (this.transform.position, target.position + offset) < 0.1f) {
                     shoot = true;
                     DD.DDLog.Log("到达目标点");
                 }
             }
 
             if (shoot) {
-                timer_1 = timer_1 + Time.deltaTime;
-                if (timer_1 >= 0.1f) {
-                    timer_1 = 0f;
+                shootTimer = shootTimer + Time.deltaTime;
+                if (shootTimer >= 0.1f) {
+                    shootTimer = 0f;
                     Shoot ();
                 }
             }
@@ -103,14 +103,14 @@ public class SubWeapon5Plane : MonoBehaviour {
     }
 
     void GetTarget(){
-        GameObject[] temp = GameObject.FindGameObjectsWithTag ("tag_enemy");
-        if (temp.Length > 0) {
-            target = (temp[0]).transform;
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag ("tag_enemy");
+        if (enemies.Length > 0) {
+            target = enemies[0].transform;
         }
         if (target != null) {
-            dir = new Vector2 (UnityEngine.Random.Range(-1f,1f),UnityEngine.Random.Range(-1f,1f));
-            dir = dir.normalized;
-            dir = dir * (target.GetComponent<Enemy> ().radius + 2f);
+            offset = new Vector2 (UnityEngine.Random.Range(-1f,1f),UnityEngine.Random.Range(-1f,1f));
+            offset = offset.normalized;
+            offset = offset * (target.GetComponent<Enemy> ().radius + 2f);
         } 
     }
 }

@@ -65,12 +65,12 @@ public class SubWeapon6Plane : MonoBehaviour
     int Func_计算强度 ()
     {
         int lvl = GamePref.sInstance.Sub6强度Level;
-        int temp = (int)(10f + (lvl - 1) * 0.5f);
+        int shotCount = (int)(10f + (lvl - 1) * 0.5f);
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.金星_浮游炮) {
-            lvl = 40;
-            temp = (int)(10f + (lvl - 1) * 0.5f);
+            lvl = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (6);
+            shotCount = (int)(10f + (lvl - 1) * 0.5f);
         }
-        return temp;
+        return shotCount;
     }
 
 
@@ -111,8 +111,7 @@ public class SubWeapon6Plane : MonoBehaviour
         
         if (follow) {
             Vector3 followPos = GameInit.Instance.player.transform.position + relativePos;
-            Vector3 temp = Vector3.Lerp (this.transform.position, followPos, 0.1f * factor);
-            this.transform.position = temp;
+            this.transform.position = Vector3.Lerp (this.transform.position, followPos, 0.1f * factor);
 
             if (!shoot) timer = timer + Time.deltaTime * factor;
             if (timer >= 1f && !shoot) {
@@ -155,9 +154,9 @@ public class SubWeapon6Plane : MonoBehaviour
 
     void GetTarget ()
     {
-        GameObject[] enemy = GameObject.FindGameObjectsWithTag ("tag_enemy");
-        if (enemy.Length > 0) {
-            target = enemy [0].transform;
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag ("tag_enemy");
+        if (enemies.Length > 0) {
+            target = enemies [0].transform;
 
             Vector3 dir = (this.transform.position - target.position).normalized;
             float angle = 180 - Mathf.Atan2 (dir.x, dir.y) * Mathf.Rad2Deg;

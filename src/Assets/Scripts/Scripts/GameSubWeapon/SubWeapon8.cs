@@ -57,12 +57,12 @@ public class SubWeapon8 : MonoBehaviour {
 
     float Func_计算强度(){
         int lvl = GamePref.sInstance.Sub8强度Level;
-        float temp = 4f - (lvl - 1) * 0.05f;
+        float interval = 4f - (lvl - 1) * 0.05f;
         if (GameInit.Instance._副武器满级试用 && GameInit.Instance._满级解锁副武器类型 == SubWeaponType.土星_电锯) {
             lvl = GameUpdateCenter.GetMaxFuWuQi副武器强度最大级别 (8);
-            temp = 4f - (lvl - 1) * 0.05f;
+            interval = 4f - (lvl - 1) * 0.05f;
         }
-        return temp;
+        return interval;
     }
 
     public void SetAwake(bool _awake){

@@ -51,7 +51,6 @@ public class SubWeaponBullet2 : MonoBehaviour {
             if (enemy._不会受伤) {
                 return;
             }
-			double life = enemy.Hp;
             
             GameObject boom = GamePool.SpawnSub2Boom (this);
             boom.transform.position = this.transform.position;
