@@ -98,20 +98,20 @@ public class GameUpdateCenter {
 		if(aPlayerdifficultyCoeff > 30)aPlayerdifficultyCoeff = 30;
 		if(GamePref.everyTimeFirstOpen){
 			GamePref.everyTimeFirstOpen = false;
-			float x = Func_记录的时间和现在相差多少秒();
-			if(x > 10800){
+			float aSecondsAway = Func_记录的时间和现在相差多少秒();
+			if(aSecondsAway > 10800){
 				aPlayerdifficultyCoeff = 0.5f;
-			}else if (x > 5400){
+			}else if (aSecondsAway > 5400){
 				aPlayerdifficultyCoeff = 0.7f;
-			}else if(x > 1800){
+			}else if(aSecondsAway > 1800){
 				aPlayerdifficultyCoeff = 0.8f;
 			}
 		}
 
-		double x1 = aFire * aSpeed * aSecond * checkPointFactor * aPlayerdifficultyCoeff;
+		double aTarget = aFire * aSpeed * aSecond * checkPointFactor * aPlayerdifficultyCoeff;
 
 		EnemyManger.Instance.text_惩罚系数.text = aPlayerdifficultyCoeff.ToString();
-		return x1;
+		return aTarget;
 	}
 
 	/// <summary>
@@ -325,7 +325,7 @@ public class GameUpdateCenter {
 	/// </summary>
 	/// <returns>金币价值</returns>
 	public static int GetJinbi金币价值(int lvl){
-		return (int)(lvl * 6);
+		return lvl * 6;
 	}
 
 	/// <summary>
@@ -865,13 +865,13 @@ public class GameUpdateCenter {
 	static string _Func_单位转换(double aValue,double _constValue,string str){
 		string _str = string.Empty;
 		double _constVal = Math.Floor(_constValue);
-		int aMgas = (int)(aValue / _constVal);
-		double aSamll = aValue - aMgas * _constVal;
-		int aSmallF = (int)(aSamll / (_constVal / 10));
-		if (aSmallF > 0) {
-			_str = aMgas.ToString () + "." + aSmallF.ToString () + str;
+		int aWhole = (int)(aValue / _constVal);
+		double aRemainder = aValue - aWhole * _constVal;
+		int aTenths = (int)(aRemainder / (_constVal / 10));
+		if (aTenths > 0) {
+			_str = aWhole.ToString () + "." + aTenths.ToString () + str;
 		} else {
-			_str = aMgas.ToString () + str;
+			_str = aWhole.ToString () + str;
 		}
 		return _str;
 	}

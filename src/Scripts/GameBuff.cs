@@ -18,8 +18,8 @@ public class GameBuff : MonoBehaviour
     public SpriteRenderer sp1;
     public SpriteRenderer sp2;
 
-    float rate1 = 30;
-    float rate2 = 20;
+    float lifeTime = 30;
+    float blinkDelay = 20;
 
     float time = 0.2f;
 
@@ -48,11 +48,11 @@ public class GameBuff : MonoBehaviour
         curDir = new Vector2(Random.Range(-1f, 1f), 1).normalized;
         this.DelayKill(("gamebuff5f" + gameObject.name));
         this.DelayKill(("gamebuff8f" + gameObject.name));
-        this.DelayCall(("gamebuff5f" + this.gameObject.name), rate2, () =>
+        this.DelayCall(("gamebuff5f" + this.gameObject.name), blinkDelay, () =>
         {
             Func_闪烁动画();
         });
-        this.DelayCall(("gamebuff8f" + this.gameObject.name), rate1, () =>
+        this.DelayCall(("gamebuff8f" + this.gameObject.name), lifeTime, () =>
         {
             if (tw1 != null)
             {

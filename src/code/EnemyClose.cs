@@ -87,37 +87,37 @@ public class EnemyClose : MonoBehaviour
     }
     public void SetColorByCheckpointsMaxHp()
     {
-        double n = EnemyManger.Instance.m_maxEnemyHp;
+        double maxHp = EnemyManger.Instance.m_maxEnemyHp;
 
-        if (enemy.Hp < n / 9d)
+        if (enemy.Hp < maxHp / 9d)
         {
             SetInsideOutSideSprite(8);
         }
-        else if (enemy.Hp < n / 9d * 2)
+        else if (enemy.Hp < maxHp / 9d * 2)
         {
             SetInsideOutSideSprite(7);
         }
-        else if (enemy.Hp < n / 9d * 3)
+        else if (enemy.Hp < maxHp / 9d * 3)
         {
             SetInsideOutSideSprite(6);
         }
-        else if (enemy.Hp < n / 9d * 4)
+        else if (enemy.Hp < maxHp / 9d * 4)
         {
             SetInsideOutSideSprite(5);
         }
-        else if (enemy.Hp < n / 9d * 5)
+        else if (enemy.Hp < maxHp / 9d * 5)
         {
             SetInsideOutSideSprite(4);
         }
-        else if (enemy.Hp < n / 9d * 6)
+        else if (enemy.Hp < maxHp / 9d * 6)
         {
             SetInsideOutSideSprite(3);
         }
-        else if (enemy.Hp < n / 9d * 7)
+        else if (enemy.Hp < maxHp / 9d * 7)
         {
             SetInsideOutSideSprite(2);
         }
-        else if (enemy.Hp < n / 9d * 8)
+        else if (enemy.Hp < maxHp / 9d * 8)
         {
             SetInsideOutSideSprite(1);
         }

@@ -3,10 +3,10 @@ public static class EnemySkin
 {
     public static int Func_皮肤序号(Enemy enemy)
     {
-        double n = EnemyManger.Instance.m_maxEnemyHp;
+        double maxHp = EnemyManger.Instance.m_maxEnemyHp;
         for (int i = 1; i <= 8; i++)
         {
-            if (enemy.Hp < n / 9d * i)
+            if (enemy.Hp < maxHp / 9d * i)
             {
                 return 9 - i;
             }

@@ -17,18 +17,18 @@ public class EnemyDate
             return;
         }
         System.Random random = new System.Random((int)type + (int)size + EnemyDateMgr.Instance.list.Count);
-        var v = random.NextDouble() * 0.4f * hp + hp * 0.1f;
-        v = System.Math.Ceiling(v);
-        EnemyDateMgr.Instance.allEnemyHP -= v;
+        var childHp = random.NextDouble() * 0.4f * hp + hp * 0.1f;
+        childHp = System.Math.Ceiling(childHp);
+        EnemyDateMgr.Instance.allEnemyHP -= childHp;
         if (child == null)
         {
             child = new List<EnemyDate>();
         }
-        var v2 = new EnemyDate();
-        v2.hp = v;
-        v2.size = size + 1;
-        child.Add(v2);
-        v2.Division();
+        var childDate = new EnemyDate();
+        childDate.hp = childHp;
+        childDate.size = size + 1;
+        child.Add(childDate);
+        childDate.Division();
     }
 
     /// <summary>
@@ -59,17 +59,17 @@ public class EnemyDate
     /// </summary>
     public void SetRandomSize_非巨型()
     {
-        var v = UnityEngine.Random.value;
+        var roll = UnityEngine.Random.value;
 
-        if (v < 0.2f)
+        if (roll < 0.2f)
         {
             this.size = Enemy.EnemySize.Size2;
         }
-        else if (v < 0.4f)
+        else if (roll < 0.4f)
         {
             this.size = Enemy.EnemySize.Size3;
         }
-        else if (v < 0.6f)
+        else if (roll < 0.6f)
         {
             this.size = Enemy.EnemySize.Size4;
         }

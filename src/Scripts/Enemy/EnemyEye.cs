@@ -55,17 +55,17 @@ public class EnemyEye : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector2 v2 = GameInit.Instance.player.transform.position - this.transform.position;
-        v2 = v2.normalized;
-        transform.Translate(v2 * Time.deltaTime * rate);
+        Vector2 toPlayer = GameInit.Instance.player.transform.position - this.transform.position;
+        toPlayer = toPlayer.normalized;
+        transform.Translate(toPlayer * Time.deltaTime * rate);
         CheckPosition();
     }
 
     void CheckPosition()
     {
-        var v3 = transform.localPosition;
-        float x = v3.x;
-        float y = v3.y;
+        var localPos = transform.localPosition;
+        float x = localPos.x;
+        float y = localPos.y;
         if (x < left)
         {
             x = left;
@@ -82,6 +82,6 @@ public class EnemyEye : MonoBehaviour
         {
             y = down;
         }
-        transform.localPosition = new Vector3(x, y, v3.z);
+        transform.localPosition = new Vector3(x, y, localPos.z);
     }
 }

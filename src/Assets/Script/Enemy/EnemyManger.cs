@@ -72,7 +72,7 @@ public class EnemyManger : MonoBehaviour
     void SetPosition(Transform _tran, float x, float y)
     {
         Vector3 pos = GameInit.Instance.gameCamera.ViewportToWorldPoint(new Vector3(x, y, Mathf.Abs(GameInit.Instance.gameCamera.transform.position.z)));
-        _tran.transform.position = pos;
+        _tran.position = pos;
     }
 
     public void SetPosBySizeBydepthByIndex(Enemy enemy)
@@ -204,16 +204,16 @@ public class EnemyManger : MonoBehaviour
 
         if (m_firstList.Count > 0)
         {
-            var v3 = m_firstList[0].SetPositonUpBorder();
-            m_firstList[0].SetPosition(v3);
+            var pos = m_firstList[0].SetPositonUpBorder();
+            m_firstList[0].SetPosition(pos);
             m_firstList[0].gameObject.SetActive(true);
             m_firstList[0].ControlMove(true);
             m_firstList.RemoveAt(0);
         }
         else if (GameInit.Instance.M_造成伤害 > firstHp * 0.9f && m_firstList.Count == 0 && m_secondList.Count > 0)
         {
-            var v3 = m_secondList[0].SetPositonUpBorder();
-            m_secondList[0].SetPosition(v3);
+            var pos = m_secondList[0].SetPositonUpBorder();
+            m_secondList[0].SetPosition(pos);
             m_secondList[0].gameObject.SetActive(true);
             m_secondList[0].ControlMove(true);
             m_secondList.RemoveAt(0);
@@ -240,8 +240,8 @@ public class EnemyManger : MonoBehaviour
             }
 
 
-            var v3 = m_thirdList[0].SetPositonUpBorder();
-            m_thirdList[0].SetPosition(v3);
+            var pos = m_thirdList[0].SetPositonUpBorder();
+            m_thirdList[0].SetPosition(pos);
             m_thirdList[0].gameObject.SetActive(true);
             m_thirdList[0].ControlMove(true);
             m_thirdList.RemoveAt(0);
@@ -299,12 +299,12 @@ public class EnemyManger : MonoBehaviour
     {
         allEnemyHP = GameUpdateCenter.GetCheckPoint关卡目标();
         m_bigEnemyHp = allEnemyHP * 0.2f;
-        int index = GamePref.sInstance.CheckpointLevel;
-        if (index <= 75)
+        int level = GamePref.sInstance.CheckpointLevel;
+        if (level <= 75)
         {
-            if (index <= 10)
+            if (level <= 10)
             {
-                if (index % 5 == 0 || index == 2)//第一次以及boss关
+                if (level % 5 == 0 || level == 2)//第一次以及boss关
                 {
                     m_minEnemyHp = allEnemyHP * 0.02f;
                     m_maxEnemyHp = allEnemyHP * 0.06f;
@@ -315,9 +315,9 @@ public class EnemyManger : MonoBehaviour
                     m_maxEnemyHp = allEnemyHP * 0.08f;
                 }
             }
-            else if (index <= 30)
+            else if (level <= 30)
             {
-                if (index % 5 == 0)//boss关
+                if (level % 5 == 0)//boss关
                 {
                     m_minEnemyHp = allEnemyHP * 0.01;
                     m_maxEnemyHp = allEnemyHP * 0.04f;
@@ -328,9 +328,9 @@ public class EnemyManger : MonoBehaviour
                     m_maxEnemyHp = allEnemyHP * 0.05f;
                 }
             }
-            else if (index <= 75)
+            else if (level <= 75)
             {
-                if (index % 5 == 0)//boss关
+                if (level % 5 == 0)//boss关
                 {
                     m_minEnemyHp = allEnemyHP * 0.01;
                     m_maxEnemyHp = allEnemyHP * 0.04f;
@@ -346,10 +346,10 @@ public class EnemyManger : MonoBehaviour
         }
         else
         {
-            index = index % 75;
-            if (index <= 10)
+            level = level % 75;
+            if (level <= 10)
             {
-                if (index % 5 == 0)//boss关
+                if (level % 5 == 0)//boss关
                 {
                     m_minEnemyHp = allEnemyHP * 0.01f;
                     m_maxEnemyHp = allEnemyHP * 0.04f;
@@ -360,9 +360,9 @@ public class EnemyManger : MonoBehaviour
                     m_maxEnemyHp = allEnemyHP * 0.05f;
                 }
             }
-            else if (index <= 30)
+            else if (level <= 30)
             {
-                if (index % 5 == 0)//boss关
+                if (level % 5 == 0)//boss关
                 {
                     m_minEnemyHp = allEnemyHP * 0.01f;
                     m_maxEnemyHp = allEnemyHP * 0.04f;
@@ -373,9 +373,9 @@ public class EnemyManger : MonoBehaviour
                     m_maxEnemyHp = allEnemyHP * 0.05f;
                 }
             }
-            else if (index <= 75)
+            else if (level <= 75)
             {
-                if (index % 5 == 0)//boss关
+                if (level % 5 == 0)//boss关
                 {
                     m_minEnemyHp = allEnemyHP * 0.01f;
                     m_maxEnemyHp = allEnemyHP * 0.04f;
@@ -483,8 +483,8 @@ public class EnemyManger : MonoBehaviour
 
             if (m_typeList.Count < typeCount)
             {
-                int index = typeCount - m_typeList.Count;
-                for (int i = 0; i < index; i++)
+                int missingCount = typeCount - m_typeList.Count;
+                for (int i = 0; i < missingCount; i++)
                 {
                     if (m_typeList.Count < typeCount)
                     {
@@ -508,20 +508,20 @@ public class EnemyManger : MonoBehaviour
     {
         //至少60个
         //随着关卡增多，病毒个数应逐渐增多，但达到一定值后，会有个数波动
-        int index = GamePref.sInstance.CheckpointLevel;
+        int level = GamePref.sInstance.CheckpointLevel;
         int number = 0;
         UnityEngine.Random.InitState(System.DateTime.Now.Second);
-        if (index <= 75)
+        if (level <= 75)
         {
-            if (index <= 10)
+            if (level <= 10)
             {
                 number = Random.Range(60, 80);
             }
-            else if (index <= 30)
+            else if (level <= 30)
             {
                 number = Random.Range(80, 120);
             }
-            else if (index <= 75)
+            else if (level <= 75)
             {
                 number = Random.Range(100, 160);
             }
@@ -529,17 +529,17 @@ public class EnemyManger : MonoBehaviour
 
 
 
-            if (index % 5 == 0)//boss关
+            if (level % 5 == 0)//boss关
             {
-                if (index <= 10)
+                if (level <= 10)
                 {
                     number += (int)(Random.Range(60, 80) * 0.5f);
                 }
-                else if (index <= 30)
+                else if (level <= 30)
                 {
                     number += (int)(Random.Range(80, 120) * 0.5f);
                 }
-                else if (index <= 75)
+                else if (level <= 75)
                 {
                     number += (int)(Random.Range(100, 160) * 0.5f);
                 }
@@ -547,16 +547,16 @@ public class EnemyManger : MonoBehaviour
         }
         else
         {
-            index = index % 75;
-            if (index <= 10)
+            level = level % 75;
+            if (level <= 10)
             {
                 number = Random.Range(60, 80) + 20;
             }
-            else if (index <= 30)
+            else if (level <= 30)
             {
                 number = Random.Range(80, 120) + 40;
             }
-            else if (index <= 75)
+            else if (level <= 75)
             {
                 number = Random.Range(100, 160) + 60;
             }
@@ -564,17 +564,17 @@ public class EnemyManger : MonoBehaviour
 
 
 
-            if (index % 5 == 0)//boss关
+            if (level % 5 == 0)//boss关
             {
-                if (index <= 10)
+                if (level <= 10)
                 {
                     number += (int)(Random.Range(60, 80) * 0.5f) + 20;
                 }
-                else if (index <= 30)
+                else if (level <= 30)
                 {
                     number += (int)(Random.Range(80, 120) * 0.5f) + 40;
                 }
-                else if (index <= 75)
+                else if (level <= 75)
                 {
                     number += (int)(Random.Range(100, 160) * 0.5f) + 60;
                 }

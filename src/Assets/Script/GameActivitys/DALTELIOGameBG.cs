@@ -107,7 +107,7 @@ public class DALTELIOGameBG : MonoBehaviour
 
     public void Func_更换背景()
     {
-        redWarn.DOFade(1,5).SetEase(Ease.Flash, 16);
+        redWarn.DOFade(1, redTime).SetEase(Ease.Flash, 16);
         spRender.DOColor(Color.black, time).OnComplete(() =>
         {
             Func_显示随机不重复背景();

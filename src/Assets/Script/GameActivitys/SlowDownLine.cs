@@ -28,8 +28,6 @@ public class SlowDownLine : MonoBehaviour
         Ray2D ray = new Ray2D(pos, dir);
         RaycastHit2D hit =
             Physics2D.Raycast(ray.origin, ray.direction, 100, 1 << 12);
-        Vector2 startPos = new Vector2(pos.x, pos.y);
-        Vector2 endPos = new Vector2(playerPos.x, playerPos.y);
 
         Debug.DrawRay(ray.origin, ray.direction, Color.red);
 

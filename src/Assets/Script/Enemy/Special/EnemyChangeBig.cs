@@ -136,8 +136,7 @@ public class EnemyChangeBig : MonoBehaviour
 
     void SetInsideOutSideSprite(int index)
     {
-        Sprite sprite = ResourceReference.Instance.m_膨胀病毒OutSpriteArr[index];
-        outSideSprite.sprite = sprite;
+        outSideSprite.sprite = ResourceReference.Instance.m_膨胀病毒OutSpriteArr[index];
     }
 
     void OnSpawned()
