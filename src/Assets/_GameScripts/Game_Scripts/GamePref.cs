@@ -761,7 +761,7 @@ public class GamePref
 
     #endregion
     #region MORE病毒
-    private static bool _Toggle_快速病毒 = false;//快速病毒存在 已更新
+    private static bool _Toggle_快速病毒 = false;//快速病毒存在
     public bool Toggle_快速病毒
     {
         get
@@ -775,7 +775,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_碰撞病毒 = false;//碰撞病毒存在 已更新
+    private static bool _Toggle_碰撞病毒 = false;//碰撞病毒存在
     public bool Toggle_碰撞病毒
     {
         get
@@ -789,7 +789,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_治愈病毒 = false;//治愈病毒存在 已更新
+    private static bool _Toggle_治愈病毒 = false;//治愈病毒存在
     public bool Toggle_治愈病毒
     {
         get
@@ -803,7 +803,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_减速病毒 = false;//减速病毒存在 已更新
+    private static bool _Toggle_减速病毒 = false;//减速病毒存在
     public bool Toggle_减速病毒
     {
         get
@@ -817,7 +817,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_再生病毒 = false;//再生病毒存在 已更新
+    private static bool _Toggle_再生病毒 = false;//再生病毒存在
     public bool Toggle_再生病毒
     {
         get
@@ -831,7 +831,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_爆炸病毒 = false;//爆炸病毒存在 已更新
+    private static bool _Toggle_爆炸病毒 = false;//爆炸病毒存在
     public bool Toggle_爆炸病毒
     {
         get
@@ -845,7 +845,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_追踪病毒 = false;//追踪病毒存在 已更新
+    private static bool _Toggle_追踪病毒 = false;//追踪病毒存在
     public bool Toggle_追踪病毒
     {
         get
@@ -859,7 +859,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_膨胀病毒 = false;//膨胀病毒存在 已更新
+    private static bool _Toggle_膨胀病毒 = false;//膨胀病毒存在
     public bool Toggle_膨胀病毒
     {
         get
@@ -873,7 +873,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_防御病毒 = false;//防御环病毒存在 已更新
+    private static bool _Toggle_防御病毒 = false;//防御环病毒存在
     public bool Toggle_防御病毒
     {
         get
@@ -887,7 +887,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_发射病毒 = false;//发射病毒存在 已更新
+    private static bool _Toggle_发射病毒 = false;//发射病毒存在
     public bool Toggle_发射病毒
     {
         get
@@ -901,7 +901,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_三分病毒 = false;//三分病毒存在 已更新
+    private static bool _Toggle_三分病毒 = false;//三分病毒存在
     public bool Toggle_三分病毒
     {
         get
@@ -915,7 +915,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_吸附病毒 = false;//吸附病毒存在 已更新
+    private static bool _Toggle_吸附病毒 = false;//吸附病毒存在
     public bool Toggle_吸附病毒
     {
         get
@@ -929,7 +929,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_呼叫支援 = false;//呼叫支援病毒存在 已更新
+    private static bool _Toggle_呼叫支援 = false;//呼叫支援病毒存在
     public bool Toggle_呼叫支援
     {
         get
@@ -943,7 +943,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_巨化病毒 = false;//巨化病毒存在 已更新
+    private static bool _Toggle_巨化病毒 = false;//巨化病毒存在
     public bool Toggle_巨化病毒
     {
         get
@@ -957,7 +957,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_弱化病毒 = false;//弱化病毒存在 已更新
+    private static bool _Toggle_弱化病毒 = false;//弱化病毒存在
     public bool Toggle_弱化病毒
     {
         get
@@ -971,7 +971,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_强化射速 = true;//强化射速病毒存在 已更新
+    private static bool _Toggle_强化射速 = true;//强化射速病毒存在
     public bool Toggle_强化射速
     {
         get
@@ -985,7 +985,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_强化火力 = false;//强化火力病毒存在 已更新
+    private static bool _Toggle_强化火力 = false;//强化火力病毒存在
     public bool Toggle_强化火力
     {
         get
@@ -999,7 +999,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_活化病毒 = false;//活化病毒存在 已更新
+    private static bool _Toggle_活化病毒 = false;//活化病毒存在
     public bool Toggle_活化病毒
     {
         get
@@ -1013,7 +1013,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_点石成金 = false;//点石成金病毒存在 已更新
+    private static bool _Toggle_点石成金 = false;//点石成金病毒存在
     public bool Toggle_点石成金
     {
         get
@@ -1027,7 +1027,7 @@ public class GamePref
             SetBool(key, value);
         }
     }
-    private static bool _Toggle_限制移动 = false;//限制移动的病毒存在 已更新
+    private static bool _Toggle_限制移动 = false;//限制移动的病毒存在
     public bool Toggle_限制移动
     {
         get
@@ -1674,9 +1674,9 @@ public class GamePref
             return defaultValue;
         }
     }
-    private void SetFloat(string key, float num)
+    private void SetFloat(string key, float value)
     {
-        PlayerPrefs.SetFloat(key, num);
+        PlayerPrefs.SetFloat(key, value);
         Save();
     }
     private bool GetBoolDefault(string key, bool defaultValue)
@@ -1709,9 +1709,9 @@ public class GamePref
         }
     }
 
-    private void SetInt(string key, int num)
+    private void SetInt(string key, int value)
     {
-        PlayerPrefs.SetInt(key, num);
+        PlayerPrefs.SetInt(key, value);
         Save();
     }
 
@@ -1727,9 +1727,9 @@ public class GamePref
         }
     }
 
-    private void SetString(string key, string str)
+    private void SetString(string key, string value)
     {
-        PlayerPrefs.SetString(key, str);
+        PlayerPrefs.SetString(key, value);
         Save();
     }
 
