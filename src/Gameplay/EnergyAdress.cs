@@ -116,17 +116,17 @@ public class EnergyAdress : MonoBehaviour
             GamePref.sInstance.RecordDate_energy = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
         
-        System.DateTime RecordDate = System.Convert.ToDateTime(GamePref.sInstance.RecordDate_energy);
+        System.DateTime recordDate = System.Convert.ToDateTime(GamePref.sInstance.RecordDate_energy);
         System.DateTime curentDateTime = System.DateTime.Now;
 
-        System.TimeSpan _t1 = new System.TimeSpan(RecordDate.Ticks);
-        System.TimeSpan _t2 = new System.TimeSpan(curentDateTime.Ticks);
-        System.TimeSpan _t3 = _t1.Subtract(_t2).Duration();
-        if(_t3.Days >=1)
+        System.TimeSpan recordedSpan = new System.TimeSpan(recordDate.Ticks);
+        System.TimeSpan nowSpan = new System.TimeSpan(curentDateTime.Ticks);
+        System.TimeSpan elapsed = recordedSpan.Subtract(nowSpan).Duration();
+        if(elapsed.Days >=1)
         {
             return 86400;
         }
-        return _t3.Hours * 60 * 60 + _t3.Minutes * 60 + _t3.Seconds;
+        return elapsed.Hours * 60 * 60 + elapsed.Minutes * 60 + elapsed.Seconds;
     }
 
 

@@ -70,5 +70,4 @@ public class EnergyTipPanel : MonoBehaviour
 
         gameObject.SetActive(false);
     }
-    static System.Action<bool> iq;
 }

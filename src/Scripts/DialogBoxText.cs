@@ -36,9 +36,9 @@ public class DialogBoxText
 
     public static string GetStartText()
     {
-        int temp = GamePref.sInstance.CheckpointLevel;
+        int level = GamePref.sInstance.CheckpointLevel;
 
-        if (temp == 1)
+        if (level == 1)
         {
             if(GamePref.Cn)
             {
@@ -50,7 +50,7 @@ public class DialogBoxText
             }
 
         }
-        else if (temp == 2)
+        else if (level == 2)
         {
             if (GamePref.Cn)
             {
@@ -61,7 +61,7 @@ public class DialogBoxText
                 return "You are well done! But, rescuing the space is a long long process, you should upgrade your battleship.";
             }
         }
-        else if (temp == 6)
+        else if (level == 6)
         {
             if (GamePref.Cn)
             {
@@ -88,7 +88,7 @@ public class DialogBoxText
             
             
         }
-        else if (temp == 7)
+        else if (level == 7)
         {
             if (GamePref.Cn)
             {
@@ -99,7 +99,7 @@ public class DialogBoxText
                 return "As you can see, I can help you like this. Finally let me help you again!";
             }
         }
-        else if (temp == 200)
+        else if (level == 200)
         {
             if (GamePref.Cn)
             {

@@ -46,9 +46,9 @@ public class LuckyPanel : MonoBehaviour
         }
         click = true;
 
-        double d = double.Parse(GamePref.sInstance.Coin);
-        d += double.Parse(GamePref.sInstance.GamingCoin) * 倍数;
-        GamePref.sInstance.Coin = d.ToString();
+        double coin = double.Parse(GamePref.sInstance.Coin);
+        coin += double.Parse(GamePref.sInstance.GamingCoin) * 倍数;
+        GamePref.sInstance.Coin = coin.ToString();
         GamePref.sInstance.Luckybar = 0;
 
         UIManager.Instance.ResultPanel.GetComponent<ResultPanel>().Func_普通的金币动画(prizeText.transform, 30);

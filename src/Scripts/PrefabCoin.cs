@@ -20,12 +20,11 @@ public class PrefabCoin : MonoBehaviour
         }
         Vector3 end = UIManager.Instance.AddressGameCoin.position;
         transform.position = start;
-        Vector3 p1 = (end - start) * 2;
-        Vector3[] path = BezierUtils.GetBeizerList(start, p1, end, 10);
-        float gap = 1 / (end - start).magnitude;
-        gap = 1;
+        Vector3 controlPoint = (end - start) * 2;
+        Vector3[] path = BezierUtils.GetBeizerList(start, controlPoint, end, 10);
+        float duration = 1;
 
-        tw=transform.DOPath(path, gap, PathType.CatmullRom).OnComplete(() =>
+        tw=transform.DOPath(path, duration, PathType.CatmullRom).OnComplete(() =>
         {
                if(gameObject.activeSelf)
                 GamePool.DaltelioDespawn(this);

@@ -103,13 +103,13 @@ public class ResultPanel : MonoBehaviour
         }
         click = true;
 
-        double d = double.Parse(GamePref.sInstance.Coin);
+        double coins = double.Parse(GamePref.sInstance.Coin);
 
         double add = double.Parse(GamePref.sInstance.GamingCoin);
 
-        d += add;
+        coins += add;
 
-        GamePref.sInstance.Coin = d.ToString();
+        GamePref.sInstance.Coin = coins.ToString();
 
         if(GameInit.Instance.isPass)
         {
@@ -164,11 +164,11 @@ public class ResultPanel : MonoBehaviour
             {
                 if (aSuccess)
                 {
-                    double d = double.Parse(GamePref.sInstance.Coin);
+                    double coins = double.Parse(GamePref.sInstance.Coin);
                     double add = double.Parse(GamePref.sInstance.GamingCoin) *3;
-                    d += add;
+                    coins += add;
 
-                    GamePref.sInstance.Coin = d.ToString();
+                    GamePref.sInstance.Coin = coins.ToString();
 
                     if (GameInit.Instance.isPass)
                     {
@@ -199,13 +199,13 @@ public class ResultPanel : MonoBehaviour
                 }
                 else
                 {
-                    double d = double.Parse(GamePref.sInstance.Coin);
+                    double coins = double.Parse(GamePref.sInstance.Coin);
 
                     double add = double.Parse(GamePref.sInstance.GamingCoin);
 
-                    d += add;
+                    coins += add;
 
-                    GamePref.sInstance.Coin = d.ToString();
+                    GamePref.sInstance.Coin = coins.ToString();
 
                     if (GameInit.Instance.isPass)
                     {
@@ -284,11 +284,11 @@ public class ResultPanel : MonoBehaviour
         for (int i = 0; i < count; i++)
         {
             Transform tran = GamePool.SpawnPrefabCoin(this);
-            tran.transform.position = bt.localPosition * 0.01f;
-            float gap = Random.Range(0.75f, 1.5f);
-            Vector3 p1 = tran.transform.position + new Vector3(Random.Range(-2f, 2f), Random.Range(-2f, 2f), 0);
-            Vector3[] path = new Vector3[] { p1, UIManager.Instance.coin_Address.transform.localPosition * 0.01f };
-            DG.Tweening.Core.TweenerCore<Vector3, DG.Tweening.Plugins.Core.PathCore.Path, DG.Tweening.Plugins.Options.PathOptions> tw = tran.transform.DOPath(path, gap, PathType.CatmullRom).SetEase(Ease.InQuad).OnComplete(() =>
+            tran.position = bt.localPosition * 0.01f;
+            float duration = Random.Range(0.75f, 1.5f);
+            Vector3 midPoint = tran.position + new Vector3(Random.Range(-2f, 2f), Random.Range(-2f, 2f), 0);
+            Vector3[] path = new Vector3[] { midPoint, UIManager.Instance.coin_Address.transform.localPosition * 0.01f };
+            tran.DOPath(path, duration, PathType.CatmullRom).SetEase(Ease.InQuad).OnComplete(() =>
             {
                 if (tran.gameObject.activeSelf)
                     GamePool.DaltelioDespawn(tran);

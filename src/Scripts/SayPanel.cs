@@ -57,11 +57,11 @@ public class SayPanel : MonoBehaviour
         for (int i = 0; i < count; i++)
         {
             Transform tran = GamePool.SpawnPrefabCoin(this);
-            tran.transform.position = Vector3.zero;
-            float gap = Random.Range(0.75f, 1.5f);
-            Vector3 p1 = tran.transform.position + new Vector3(Random.Range(-2f, 2f), Random.Range(-2f, 2f), 0);
-            Vector3[] path = new Vector3[] { p1, UIManager.Instance.coin_Address.transform.localPosition * 0.01f };
-            DG.Tweening.Core.TweenerCore<Vector3, DG.Tweening.Plugins.Core.PathCore.Path, DG.Tweening.Plugins.Options.PathOptions> tw = tran.transform.DOPath(path, gap, PathType.CatmullRom).SetEase(Ease.InQuad).OnComplete(() =>
+            tran.position = Vector3.zero;
+            float duration = Random.Range(0.75f, 1.5f);
+            Vector3 midPoint = tran.position + new Vector3(Random.Range(-2f, 2f), Random.Range(-2f, 2f), 0);
+            Vector3[] path = new Vector3[] { midPoint, UIManager.Instance.coin_Address.transform.localPosition * 0.01f };
+            tran.DOPath(path, duration, PathType.CatmullRom).SetEase(Ease.InQuad).OnComplete(() =>
             {
                 if (tran.gameObject.activeSelf)
                     GamePool.DaltelioDespawn(tran);
@@ -74,15 +74,15 @@ public class SayPanel : MonoBehaviour
 
     public void Func_点击继续()
     {
-        int temp = GamePref.sInstance.CheckpointLevel;
+        int level = GamePref.sInstance.CheckpointLevel;
 
-        if(temp==1)//点击开启玩家位置遮罩
+        if(level==1)//点击开启玩家位置遮罩
         {
             Func_普通的金币动画(10);
 
-            double d = double.Parse(GamePref.sInstance.Coin) + 280;
+            double coin = double.Parse(GamePref.sInstance.Coin) + 280;
 
-            GamePref.sInstance.Coin = d.ToString();
+            GamePref.sInstance.Coin = coin.ToString();
 
             gameObject.SetActive(false);
             GamePref.isGuide = true;
@@ -93,7 +93,7 @@ public class SayPanel : MonoBehaviour
             UIManager.Instance.clickPanel.gameObject.SetActive(true);
             UIManager.Instance.clickPanel.SetAsLastSibling();
         }
-        else if(temp == 2)
+        else if(level == 2)
         {
             if(canClose)
             {
@@ -127,7 +127,7 @@ public class SayPanel : MonoBehaviour
             }
 
         }
-        else if(temp==6)
+        else if(level==6)
         {
             if(GamePref.clickTuXing)
             {
@@ -146,7 +146,7 @@ public class SayPanel : MonoBehaviour
             }
            
         }
-        else if(temp==7)//满级解锁副武器 第二次进来
+        else if(level==7)//满级解锁副武器 第二次进来
         {
             GamePref.isGuide = false;
             gameObject.SetActive(false);
@@ -157,13 +157,13 @@ public class SayPanel : MonoBehaviour
             GameInit.Instance._出现满级试用ui = true;
             UIManager.Instance.gameScrollView.Init_满级试用();
         }
-        else if(temp==200)
+        else if(level==200)
         {
             GamePref.isGuide = false;
             gameObject.SetActive(false);
             GameInit.Instance.Func_过关成功();
         }
-        else if(temp>=10)
+        else if(level>=10)
         {
             GamePref.isGuide = false;
             gameObject.SetActive(false);

@@ -26,8 +26,7 @@ public class PlayerPoint : MonoBehaviour
     }
     private void SetPosition(Transform _tran, float x, float y)
     {
-        var max = GameInit.Instance.gameCamera.ViewportToWorldPoint(new Vector3(x, y, Mathf.Abs(GameInit.Instance.gameCamera.transform.position.z)));
-        _tran.transform.position = max;
+        _tran.position = GameInit.Instance.gameCamera.ViewportToWorldPoint(new Vector3(x, y, Mathf.Abs(GameInit.Instance.gameCamera.transform.position.z)));
     }
     
 }

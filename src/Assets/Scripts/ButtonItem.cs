@@ -16,8 +16,7 @@ public class ButtonItem : MonoBehaviour
     {
         if (GamePref.locked)
         {
-            var v = GamePref.sInstance.CheckpointLevel;
-            if (v < unLockLvl)
+            if (GamePref.sInstance.CheckpointLevel < unLockLvl)
             {
                 line.sprite = ResourceReference.Instance.NormalSp_gray;
                 SetLockedSprite();

@@ -67,19 +67,19 @@ public class Button_GetCoin : MonoBehaviour
         timer_pass = Func_记录的时间和现在相差多少秒();
         yellow.fillAmount = timer_pass / (24 * 3600f);
 
-        var v = 24 * 3600 - timer_pass;
-        var v1 = v / 3600;
-        var v2 = (v / 60) % 60;
-        text倒计时.text = string.Format("{0:d2}:{1:d2}", v1, v2);
-        allTime = v;
+        var remainingSeconds = 24 * 3600 - timer_pass;
+        var hours = remainingSeconds / 3600;
+        var minutes = (remainingSeconds / 60) % 60;
+        text倒计时.text = string.Format("{0:d2}:{1:d2}", hours, minutes);
+        allTime = remainingSeconds;
         startRun = true;
 
-        var v3 = timer_pass / 10;
-        var v4 = double.Parse(GamePref.sInstance.CoinPool);
-        var v5 = v3 * (GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.Coin日常收益Level) * .1f);
-        v5 = System.Math.Floor(v5);
-        textCoinCounter.text = GameUpdateCenter.Func_单位转换(v5);
-        GamePref.sInstance.CoinPool = v5.ToString();
+        var periods = timer_pass / 10;
+        var savedPool = double.Parse(GamePref.sInstance.CoinPool);
+        var poolCoins = periods * (GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.Coin日常收益Level) * .1f);
+        poolCoins = System.Math.Floor(poolCoins);
+        textCoinCounter.text = GameUpdateCenter.Func_单位转换(poolCoins);
+        GamePref.sInstance.CoinPool = poolCoins.ToString();
     }
 
     private void Update()
@@ -102,12 +102,12 @@ public class Button_GetCoin : MonoBehaviour
                 tempMinute = (allTime / 60) % 60;
                 text倒计时.text = string.Format("{0:d2}:{1:d2}", tempHour, tempMinute);
 
-                var v = double.Parse(GamePref.sInstance.CoinPool);
-                var v1 = GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.Coin日常收益Level) * .1f;
-                v += System.Math.Floor(v1);
-                textCoinCounter.text = GameUpdateCenter.Func_单位转换(v);
+                var poolCoins = double.Parse(GamePref.sInstance.CoinPool);
+                var income = GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.Coin日常收益Level) * .1f;
+                poolCoins += System.Math.Floor(income);
+                textCoinCounter.text = GameUpdateCenter.Func_单位转换(poolCoins);
                 yellow.fillAmount += 1f / (24 * 3600) * 10;
-                GamePref.sInstance.CoinPool = v.ToString();
+                GamePref.sInstance.CoinPool = poolCoins.ToString();
             }
         }
     }
@@ -119,19 +119,18 @@ public class Button_GetCoin : MonoBehaviour
             GamePref.sInstance.RecordDate = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
-        var старый = System.Convert.ToDateTime(GamePref.sInstance.RecordDate);
-        var сейчас = System.DateTime.Now;
+        var recordTime = System.Convert.ToDateTime(GamePref.sInstance.RecordDate);
+        var now = System.DateTime.Now;
 
-        var t1 = new System.TimeSpan(старый.Ticks);
-        var t2 = new System.TimeSpan(сейчас.Ticks);
+        var t1 = new System.TimeSpan(recordTime.Ticks);
+        var t2 = new System.TimeSpan(now.Ticks);
         var t3 = t1.Subtract(t2).Duration();
         if (t3.Days >= 1)
         {
             return 24 * 3600;
         }
 
-        var total = t3.Hours * 60 * 60 + t3.Minutes * 60 + t3.Seconds;
-        return total;
+        return t3.Hours * 60 * 60 + t3.Minutes * 60 + t3.Seconds;
     }
 
     #region 金币
@@ -149,8 +148,8 @@ public class Button_GetCoin : MonoBehaviour
 
         transform.localScale = Vector3.one;
         twGetCoin = transform.DOScale(0.9f, .2f).SetEase(Ease.Flash, 2);
-        var v = double.Parse(GamePref.sInstance.CoinPool);
-        if (v == 0)
+        var poolCoins = double.Parse(GamePref.sInstance.CoinPool);
+        if (poolCoins == 0)
         {
             return;
         }
@@ -165,18 +164,18 @@ public class Button_GetCoin : MonoBehaviour
     {
         for (int i = 0; i < count; i++)
         {
-            var v = GamePool.SpawnPrefabCoin(this);
-            v.transform.position = UIManager.Instance.Button_GetCoin.localPosition * 0.01f;
+            var coin = GamePool.SpawnPrefabCoin(this);
+            coin.position = UIManager.Instance.Button_GetCoin.localPosition * 0.01f;
 
-            var time = UnityEngine.Random.Range(0.75f, 2f);
-            var newPos = v.transform.position + new Vector3(Random.Range(-2f, 2), Random.Range(-2f, 2), 0);
+            var duration = UnityEngine.Random.Range(0.75f, 2f);
+            var newPos = coin.position + new Vector3(Random.Range(-2f, 2), Random.Range(-2f, 2), 0);
             var targetPos = AddressCoin.localPosition * 0.01f;
-            var v1 = new Vector3[] { newPos, targetPos };
-            v.transform.DOPath(v1, time, PathType.CatmullRom, PathMode.Full3D, 10).SetEase(Ease.InQuad).OnComplete(() =>
+            var path = new Vector3[] { newPos, targetPos };
+            coin.DOPath(path, duration, PathType.CatmullRom, PathMode.Full3D, 10).SetEase(Ease.InQuad).OnComplete(() =>
             {
-                if (v.gameObject.activeSelf)
+                if (coin.gameObject.activeSelf)
                 {
-                    GamePool.DaltelioDespawn(v);
+                    GamePool.DaltelioDespawn(coin);
                 }
                 GamePool.Music_金币(this);
             });
@@ -187,10 +186,10 @@ public class Button_GetCoin : MonoBehaviour
     {
         Func_普通的金币动画(Multiple * 10);
         GamePref.sInstance.RecordDate = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-        var v = double.Parse(GamePref.sInstance.Coin);
-        var v1 = double.Parse(GamePref.sInstance.CoinPool);
-        v = v + v1 * Multiple;
-        GamePref.sInstance.Coin = v.ToString();
+        var coins = double.Parse(GamePref.sInstance.Coin);
+        var poolCoins = double.Parse(GamePref.sInstance.CoinPool);
+        coins = coins + poolCoins * Multiple;
+        GamePref.sInstance.Coin = coins.ToString();
         GamePref.sInstance.CoinPool = "0";
         InitShow();
     }
@@ -201,7 +200,7 @@ public class Button_GetCoin : MonoBehaviour
         var a = radiu0;
         var b = radiu1;
         var shareRotation = 0f;
-        var perRotation = 360f / (shareCount) + 0f;
+        var perRotation = 360f / shareCount;
         for (int i = 0; i < shareCount; i++)
         {
             var totalRotation = shareRotation / 180 * Mathf.PI;
@@ -215,7 +214,7 @@ public class Button_GetCoin : MonoBehaviour
 
     private void ShowAnimation()
     {
-        var time = 0.3f;
+        var duration = 0.3f;
         var list = GetShowCoinEffectPos(200, 100, 20);
         for (int i = 0; i < list.Count; i++)
         {
@@ -223,17 +222,17 @@ public class Button_GetCoin : MonoBehaviour
         }
         for (int i = 0; i < list.Count; i++)
         {
-            var v = GamePool.SpawnPrefabCoin(this);
-            v.transform.localScale = Vector3.zero;
-            v.transform.position = UIManager.Instance.Button_GetCoin.localPosition * 0.01f;
-            v.transform.DOMove(list[i], time).SetEase(Ease.Linear);
-            v.transform.DOScale(1, time).SetEase(Ease.Linear).OnComplete(() =>
+            var coin = GamePool.SpawnPrefabCoin(this);
+            coin.localScale = Vector3.zero;
+            coin.position = UIManager.Instance.Button_GetCoin.localPosition * 0.01f;
+            coin.DOMove(list[i], duration).SetEase(Ease.Linear);
+            coin.DOScale(1, duration).SetEase(Ease.Linear).OnComplete(() =>
             {
-                v.transform.DOMove(AddressCoin.localPosition * 0.01f, Random.value).SetDelay(Random.value * 0.3f).OnComplete(() =>
+                coin.DOMove(AddressCoin.localPosition * 0.01f, Random.value).SetDelay(Random.value * 0.3f).OnComplete(() =>
                 {
-                    if (v.gameObject.activeSelf)
+                    if (coin.gameObject.activeSelf)
                     {
-                        GamePool.DaltelioDespawn(v);
+                        GamePool.DaltelioDespawn(coin);
                     }
                 });
             });
@@ -249,10 +248,10 @@ public class Button_GetCoin : MonoBehaviour
 
     public void Func_播放金币升级特效()
     {
-        var v = GamePool.Spawn金币升级特效(this);
-        v.transform.SetParent(root);
-        v.transform.localPosition = new Vector3(0, 25, 0);
-        v.transform.localScale = Vector3.one * 100;
+        var effect = GamePool.Spawn金币升级特效(this);
+        effect.transform.SetParent(root);
+        effect.transform.localPosition = new Vector3(0, 25, 0);
+        effect.transform.localScale = Vector3.one * 100;
     }
 
     #endregion 播放金币升级特效

@@ -89,7 +89,7 @@ public class Button_GetEnergy_Address : MonoBehaviour
         if (tw != null)
         {
             tw.Kill();
-            root.transform.localScale = Vector3.one;
+            root.localScale = Vector3.one;
         }
         tw = root.DOScale(0.8f, 0.25f).SetEase(Ease.Flash, 2);
     }

@@ -24,28 +24,23 @@ public class Complete_Address : MonoBehaviour
     {
         this.DelayCall(0.5f, () =>
         {
-       var v=GamePool.SpawnEnergyPrefab(this);
-            v.GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
+            GamePool.SpawnEnergyPrefab(this).GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
         });
         this.DelayCall(0.6f, () =>
         {
-            var v = GamePool.SpawnEnergyPrefab(this);
-            v.GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
+            GamePool.SpawnEnergyPrefab(this).GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
         });
         this.DelayCall(0.7f, () =>
         {
-            var v = GamePool.SpawnEnergyPrefab(this);
-            v.GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
+            GamePool.SpawnEnergyPrefab(this).GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
         });
         this.DelayCall(0.8f, () =>
         {
-            var v = GamePool.SpawnEnergyPrefab(this);
-            v.GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
+            GamePool.SpawnEnergyPrefab(this).GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
         });
         this.DelayCall(0.9f, () =>
         {
-            var v = GamePool.SpawnEnergyPrefab(this);
-            v.GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
+            GamePool.SpawnEnergyPrefab(this).GetComponent<EnergyPrefab>().Func_能量飞到ui上面();
         });
     }
 }

@@ -34,7 +34,7 @@ public class ContinuePanel : MonoBehaviour
     }
     IEnumerator IPlay()
     {
-        var music = GamePool.Music_复活倒计时(this);
+        GamePool.Music_复活倒计时(this);
         root.localScale = Vector3.zero;
         root.DOScale(1, 0.5f);
         yield return new WaitForSeconds(0.5f);

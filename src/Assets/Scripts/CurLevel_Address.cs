@@ -25,15 +25,15 @@ public class CurLevel_Address : MonoBehaviour
     }
     public void Func_移动到上方()
     {
-        Vector2 v = UIManager.Instance.addressCurLevel.position;
-        root.DOMove(v, time);
+        Vector2 targetPos = UIManager.Instance.addressCurLevel.position;
+        root.DOMove(targetPos, time);
         root.DOScale(0.8f, time);
     }
     public void Func_移动到下方()
     {
-        Vector2 v = UIManager.Instance.addressResultCurLevel.position;
+        Vector2 targetPos = UIManager.Instance.addressResultCurLevel.position;
         transform.SetParent(UIManager.Instance.ResultPanel);
         root.DOScale(1f, time);
-        root.DOMove(v, time);
+        root.DOMove(targetPos, time);
     }
 }

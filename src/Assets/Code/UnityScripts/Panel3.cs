@@ -26,10 +26,10 @@ public class Panel3 : MonoBehaviour
     Tweener twDay;
 
     List<Tweener> list = new List<Tweener>();
-    float timer = 1;
+    float fadeTime = 1;
     public void UpdateInfoAnimation()
     {
-        timer = 1f;
+        fadeTime = 1f;
         if (list.Count > 0)
         {
             for (int i = 0; i < list.Count; i++)
@@ -56,48 +56,48 @@ public class Panel3 : MonoBehaviour
         {
             //开启
 
-            list.Add(text_日常收益.DOFade(1, timer));
-            list.Add(m_日常收益text.DOFade(1, timer));
-            list.Add(m_日常收益ValueText.DOFade(1, timer));
-            list.Add(m_日常收益nextGoinText.DOFade(1, timer));
-            list.Add(m_日常收益Image.DOFade(1, timer));
+            list.Add(text_日常收益.DOFade(1, fadeTime));
+            list.Add(m_日常收益text.DOFade(1, fadeTime));
+            list.Add(m_日常收益ValueText.DOFade(1, fadeTime));
+            list.Add(m_日常收益nextGoinText.DOFade(1, fadeTime));
+            list.Add(m_日常收益Image.DOFade(1, fadeTime));
         }
         else
         {
 
-            list.Add(text_日常收益.DOFade(0.5f, timer));
-            list.Add(m_日常收益text.DOFade(0.5f, timer));
-            list.Add(m_日常收益ValueText.DOFade(0.5f, timer));
-            list.Add(m_日常收益nextGoinText.DOFade(0.5f, timer));
-            list.Add(m_日常收益Image.DOFade(0.5f, timer));
+            list.Add(text_日常收益.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益text.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益ValueText.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益nextGoinText.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益Image.DOFade(0.5f, fadeTime));
 
         }
         if (coin >= GameUpdateCenter.GetJinbiUpdateCoins金币升级费用(GamePref.sInstance.Coin金币价值Level))
         {
             //开启
 
-            list.Add(text_金币价值.DOFade(1, timer));
-            list.Add(m_金币价值text.DOFade(1, timer));
-            list.Add(m_金币价值ValueText.DOFade(1, timer));
-            list.Add(m_金币价值nextGoinText.DOFade(1, timer));
-            list.Add(m_金币价值Image.DOFade(1, timer));
+            list.Add(text_金币价值.DOFade(1, fadeTime));
+            list.Add(m_金币价值text.DOFade(1, fadeTime));
+            list.Add(m_金币价值ValueText.DOFade(1, fadeTime));
+            list.Add(m_金币价值nextGoinText.DOFade(1, fadeTime));
+            list.Add(m_金币价值Image.DOFade(1, fadeTime));
         }
         else
         {
 
-            list.Add(text_金币价值.DOFade(0.5f, timer));
-            list.Add(m_金币价值text.DOFade(0.5f, timer));
-            list.Add(m_金币价值ValueText.DOFade(0.5f, timer));
-            list.Add(m_金币价值nextGoinText.DOFade(0.5f, timer));
-            list.Add(m_金币价值Image.DOFade(0.5f, timer));
+            list.Add(text_金币价值.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值text.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值ValueText.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值nextGoinText.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值Image.DOFade(0.5f, fadeTime));
 
         }
-        list.Add(image.DOFade(1, timer));
+        list.Add(image.DOFade(1, fadeTime));
 
     }
     public void UpdateInfo()
     {
-        timer = 0f;
+        fadeTime = 0f;
         if (list.Count > 0)
         {
             for (int i = 0; i < list.Count; i++)
@@ -111,42 +111,42 @@ public class Panel3 : MonoBehaviour
         {
             //开启
 
-            list.Add(text_日常收益.DOFade(1, timer));
-            list.Add(m_日常收益text.DOFade(1, timer));
-            list.Add(m_日常收益ValueText.DOFade(1, timer));
-            list.Add(m_日常收益nextGoinText.DOFade(1, timer));
-            list.Add(m_日常收益Image.DOFade(1, timer));
+            list.Add(text_日常收益.DOFade(1, fadeTime));
+            list.Add(m_日常收益text.DOFade(1, fadeTime));
+            list.Add(m_日常收益ValueText.DOFade(1, fadeTime));
+            list.Add(m_日常收益nextGoinText.DOFade(1, fadeTime));
+            list.Add(m_日常收益Image.DOFade(1, fadeTime));
         }
         else
         {
 
-            list.Add(text_日常收益.DOFade(0.5f, timer));
-            list.Add(m_日常收益text.DOFade(0.5f, timer));
-            list.Add(m_日常收益ValueText.DOFade(0.5f, timer));
-            list.Add(m_日常收益nextGoinText.DOFade(0.5f, timer));
-            list.Add(m_日常收益Image.DOFade(0.5f, timer));
+            list.Add(text_日常收益.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益text.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益ValueText.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益nextGoinText.DOFade(0.5f, fadeTime));
+            list.Add(m_日常收益Image.DOFade(0.5f, fadeTime));
 
         }
         if (coin >= GameUpdateCenter.GetJinbiUpdateCoins金币升级费用(GamePref.sInstance.Coin金币价值Level))
         {
             //开启
 
-            list.Add(text_金币价值.DOFade(1, timer));
-            list.Add(m_金币价值text.DOFade(1, timer));
-            list.Add(m_金币价值ValueText.DOFade(1, timer));
-            list.Add(m_金币价值nextGoinText.DOFade(1, timer));
-            list.Add(m_金币价值Image.DOFade(1, timer));
+            list.Add(text_金币价值.DOFade(1, fadeTime));
+            list.Add(m_金币价值text.DOFade(1, fadeTime));
+            list.Add(m_金币价值ValueText.DOFade(1, fadeTime));
+            list.Add(m_金币价值nextGoinText.DOFade(1, fadeTime));
+            list.Add(m_金币价值Image.DOFade(1, fadeTime));
         }
         else
         {
 
-            list.Add(text_金币价值.DOFade(0.5f, timer));
-            list.Add(m_金币价值text.DOFade(0.5f, timer));
-            list.Add(m_金币价值ValueText.DOFade(0.5f, timer));
-            list.Add(m_金币价值nextGoinText.DOFade(0.5f, timer));
-            list.Add(m_金币价值Image.DOFade(0.5f, timer));
+            list.Add(text_金币价值.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值text.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值ValueText.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值nextGoinText.DOFade(0.5f, fadeTime));
+            list.Add(m_金币价值Image.DOFade(0.5f, fadeTime));
         }
-        list.Add(image.DOFade(1, timer));
+        list.Add(image.DOFade(1, fadeTime));
     }
 
     void Start()
@@ -216,12 +216,12 @@ public class Panel3 : MonoBehaviour
             return;
         }
         DDLog.Log("Update金币价值");
-        double num = GameUpdateCenter.GetJinbiUpdateCoins金币升级费用(GamePref.sInstance.Coin金币价值Level);
+        double upgradeCost = GameUpdateCenter.GetJinbiUpdateCoins金币升级费用(GamePref.sInstance.Coin金币价值Level);
         double coin = double.Parse(GamePref.sInstance.Coin);
-        if (coin >= num)
+        if (coin >= upgradeCost)
         {
-            coin -= num;
-            GamePref.sInstance.m金币价值上一级的升级费用 =num.ToString();
+            coin -= upgradeCost;
+            GamePref.sInstance.m金币价值上一级的升级费用 =upgradeCost.ToString();
             GamePref.sInstance.Coin金币价值Level++;
             GamePref.sInstance.Coin = coin.ToString();
 

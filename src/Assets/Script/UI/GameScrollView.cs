@@ -612,7 +612,7 @@ public class GameScrollView : MonoBehaviour
             case 1:
                 //强度      
                 text强度level.text = string.Format("(Lv{0})", GamePref.sInstance.Sub1强度Level);
-                text强度value.text = GameUpdateCenter.Func_单位转换((int)GameUpdateCenter.GetFuWuQi副武器强度(GamePref.sInstance.Sub1强度Level, 1));
+                text强度value.text = GameUpdateCenter.Func_单位转换(GameUpdateCenter.GetFuWuQi副武器强度(GamePref.sInstance.Sub1强度Level, 1));
                 text强度nextCoin.text = GameUpdateCenter.Func_单位转换(GameUpdateCenter.GetDFuWuQiUpdateCoins副武器升级强度费用(GamePref.sInstance.Sub1强度Level, 1));
                 //火力
                 text火力level.text = string.Format("(Lv{0})", GamePref.sInstance.Sub1火力Level);
@@ -1039,7 +1039,7 @@ public class GameScrollView : MonoBehaviour
                     coin -= GameUpdateCenter.GetDFuWuQiUpdateCoins副武器升级火力费用(GamePref.sInstance.Sub3火力Level, 3);
                     Func_副武器火力全部升级();
                     text火力level.text = string.Format("(Lv{0})", GamePref.sInstance.Sub3火力Level);
-                    text火力value.text = (GameUpdateCenter.Func_单位转换(GameUpdateCenter.GetFuWuQi副武器火力(GamePref.sInstance.Sub3火力Level, 3))).ToString();
+                    text火力value.text = GameUpdateCenter.Func_单位转换(GameUpdateCenter.GetFuWuQi副武器火力(GamePref.sInstance.Sub3火力Level, 3));
                     text火力nextCoin.text = GameUpdateCenter.Func_单位转换(GameUpdateCenter.GetDFuWuQiUpdateCoins副武器升级火力费用(GamePref.sInstance.Sub3火力Level, 3));
                     GamePool.Music_升级(this);
                     GameInit.Instance.player.Func_播放副武器升级特效();

@@ -31,10 +31,10 @@ public class GameScrollView_Address : MonoBehaviour
     public void PlayEnterAnimation()
     {
         Vector3 endPos = transform.position;
-        Vector2 vec2 = Camera.main.WorldToViewportPoint(transform.position);
-        vec2 -= new Vector2(0,1) * factor;
-        vec2 = Camera.main.ViewportToWorldPoint(vec2);
-        transform.position = vec2;
+        Vector2 startPos = Camera.main.WorldToViewportPoint(transform.position);
+        startPos -= new Vector2(0,1) * factor;
+        startPos = Camera.main.ViewportToWorldPoint(startPos);
+        transform.position = startPos;
         DDLog.Log(transform.position);
         transform.DOMove(endPos, time).OnComplete(() =>
         {
@@ -49,10 +49,10 @@ public class GameScrollView_Address : MonoBehaviour
 
     public void PlayExitAnimation()
     {
-        Vector2 vec2 = Camera.main.WorldToViewportPoint(transform.position);
-        vec2 -= new Vector2(0, 1) * factor;
-        vec2 = Camera.main.ViewportToWorldPoint(vec2);
-        transform.DOMove(vec2, time);
+        Vector2 exitPos = Camera.main.WorldToViewportPoint(transform.position);
+        exitPos -= new Vector2(0, 1) * factor;
+        exitPos = Camera.main.ViewportToWorldPoint(exitPos);
+        transform.DOMove(exitPos, time);
     }
 }
 

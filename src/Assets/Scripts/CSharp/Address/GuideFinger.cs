@@ -21,12 +21,12 @@ public class GuideFinger : MonoBehaviour
     public void Func_手指动画(Vector3 pos)
     {
         InitTw();
-        RectTransform transform = this.transform as RectTransform;
-        transform.anchoredPosition = pos;
+        RectTransform rectTransform = transform as RectTransform;
+        rectTransform.anchoredPosition = pos;
         gameObject.SetActive(true);
-        this.transform.localScale = Vector3.zero;
-        tw1 = this.transform.DOScale(1,0.2f);
-        tw2 = this.transform.DOScale(1.1f, 0.4f).SetLoops(-1,LoopType.Yoyo).SetDelay(0.2f);
+        transform.localScale = Vector3.zero;
+        tw1 = transform.DOScale(1,0.2f);
+        tw2 = transform.DOScale(1.1f, 0.4f).SetLoops(-1,LoopType.Yoyo).SetDelay(0.2f);
     }
 
     public void Func_手指左右滑动(Vector3 pos)
@@ -34,10 +34,10 @@ public class GuideFinger : MonoBehaviour
         GamePref.wudi = true;
         InitTw();
         gameObject.SetActive(true);
-        RectTransform transform = this.transform as RectTransform;
-        this.transform.localScale = Vector3.one;
-        transform.anchoredPosition = pos;
-        tw3 = transform.DOAnchorPosX(100,1f).SetEase(Ease.Linear).SetLoops(-1,LoopType.Yoyo);
+        RectTransform rectTransform = transform as RectTransform;
+        transform.localScale = Vector3.one;
+        rectTransform.anchoredPosition = pos;
+        tw3 = rectTransform.DOAnchorPosX(100,1f).SetEase(Ease.Linear).SetLoops(-1,LoopType.Yoyo);
     }
 
     void InitTw()

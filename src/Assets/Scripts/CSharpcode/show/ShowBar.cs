@@ -52,14 +52,14 @@ public class ShowBar : MonoBehaviour {
 
 	public void ShowGameCoin(object obj)
 	{
-		double start = double.Parse(GamePref.sInstance.GamingCoin);
+		double targetCoin = double.Parse(GamePref.sInstance.GamingCoin);
 		if (tw_coin != null) {
 			tw_coin.Kill ();
 		}
-		start = Math.Ceiling (start);
+		targetCoin = Math.Ceiling (targetCoin);
 			tw_coin = DOTween.To (() => mOldCoin, X => {
 			mOldCoin = X;
-		}, start, 1 * 0.5F)
+		}, targetCoin, 0.5F)
 			.OnComplete (() => {
 				doTextAnimation = false;
 			});

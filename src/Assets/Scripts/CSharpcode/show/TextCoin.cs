@@ -14,9 +14,9 @@ public class TextCoin : MonoBehaviour {
 	void Start () {
 		DDEvent.AddListener (this, GameEventType.CO_Coin更新, Show);
 
-		double start = double.Parse (GamePref.sInstance.Coin);
-		text.text = GameUpdateCenter.Func_单位转换 (start);
-		mOldCoin = start;
+		double coin = double.Parse (GamePref.sInstance.Coin);
+		text.text = GameUpdateCenter.Func_单位转换 (coin);
+		mOldCoin = coin;
 	}
 
 	void Update()
@@ -30,7 +30,7 @@ public class TextCoin : MonoBehaviour {
 
 	private void Show(object obj)
 	{
-		double start = double.Parse (GamePref.sInstance.Coin);
+		double targetCoin = double.Parse (GamePref.sInstance.Coin);
 
 		if (tw_coin != null) {
 			tw_coin.Kill ();
@@ -39,7 +39,7 @@ public class TextCoin : MonoBehaviour {
 
 			tw_coin = DOTween.To (() => mOldCoin, X => {
 				mOldCoin = X;
-			}, start, 1 * 0.5F)
+			}, targetCoin, 0.5F)
 				.OnComplete (() => {
 					doTextAnimation = false;
 				});
