@@ -16,9 +16,9 @@ namespace DD
 
         readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
 
-        public Transform Spawn(string name)
+        public Transform Spawn(string path)
         {
-            return Spawn(name, null);
+            return Spawn(path, null);
         }
 
         // placeholder: when nothing is registered at path, a blank object with this component becomes the prefab (art: particles, sounds)

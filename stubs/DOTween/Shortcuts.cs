@@ -21,33 +21,33 @@ namespace DG.Tweening
             return tw;
         }
 
-        static float L(float a, float b, float k) { return a + (b - a) * k; }
-        static Vector2 L(Vector2 a, Vector2 b, float k) { return new Vector2(L(a.x, b.x, k), L(a.y, b.y, k)); }
-        static Vector3 L(Vector3 a, Vector3 b, float k) { return new Vector3(L(a.x, b.x, k), L(a.y, b.y, k), L(a.z, b.z, k)); }
-        static Color L(Color a, Color b, float k) { return new Color(L(a.r, b.r, k), L(a.g, b.g, k), L(a.b, b.b, k), L(a.a, b.a, k)); }
+        static float Lerp(float a, float b, float k) { return a + (b - a) * k; }
+        static Vector2 Lerp(Vector2 a, Vector2 b, float k) { return new Vector2(Lerp(a.x, b.x, k), Lerp(a.y, b.y, k)); }
+        static Vector3 Lerp(Vector3 a, Vector3 b, float k) { return new Vector3(Lerp(a.x, b.x, k), Lerp(a.y, b.y, k), Lerp(a.z, b.z, k)); }
+        static Color Lerp(Color a, Color b, float k) { return new Color(Lerp(a.r, b.r, k), Lerp(a.g, b.g, k), Lerp(a.b, b.b, k), Lerp(a.a, b.a, k)); }
         static Color Alpha(Color c, float a) { return new Color(c.r, c.g, c.b, a); }
 
         // ---- Transform ----
         public static Tweener DOMove(this Transform t, Vector3 endValue, float duration, bool snapping = false)
-        { return Make(t, () => t.position, v => t.position = v, endValue, duration, L); }
+        { return Make(t, () => t.position, v => t.position = v, endValue, duration, Lerp); }
 
         public static Tweener DOMoveY(this Transform t, float endValue, float duration, bool snapping = false)
-        { return Make(t, () => t.position.y, y => { Vector3 p = t.position; t.position = new Vector3(p.x, y, p.z); }, endValue, duration, L); }
+        { return Make(t, () => t.position.y, y => { Vector3 p = t.position; t.position = new Vector3(p.x, y, p.z); }, endValue, duration, Lerp); }
 
         public static Tweener DOLocalMove(this Transform t, Vector3 endValue, float duration, bool snapping = false)
-        { return Make(t, () => t.localPosition, v => t.localPosition = v, endValue, duration, L); }
+        { return Make(t, () => t.localPosition, v => t.localPosition = v, endValue, duration, Lerp); }
 
         public static Tweener DOScale(this Transform t, Vector3 endValue, float duration)
-        { return Make(t, () => t.localScale, v => t.localScale = v, endValue, duration, L); }
+        { return Make(t, () => t.localScale, v => t.localScale = v, endValue, duration, Lerp); }
 
         public static Tweener DOScale(this Transform t, float endValue, float duration)
         { return t.DOScale(new Vector3(endValue, endValue, endValue), duration); }
 
         public static Tweener DOScaleX(this Transform t, float endValue, float duration)
-        { return Make(t, () => t.localScale.x, x => { Vector3 s = t.localScale; t.localScale = new Vector3(x, s.y, s.z); }, endValue, duration, L); }
+        { return Make(t, () => t.localScale.x, x => { Vector3 s = t.localScale; t.localScale = new Vector3(x, s.y, s.z); }, endValue, duration, Lerp); }
 
         public static Tweener DOScaleY(this Transform t, float endValue, float duration)
-        { return Make(t, () => t.localScale.y, y => { Vector3 s = t.localScale; t.localScale = new Vector3(s.x, y, s.z); }, endValue, duration, L); }
+        { return Make(t, () => t.localScale.y, y => { Vector3 s = t.localScale; t.localScale = new Vector3(s.x, y, s.z); }, endValue, duration, Lerp); }
 
         // Fast takes the short way round on each axis; FastBeyond360 goes the whole way (360 = a full turn).
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
@@ -55,7 +55,7 @@ namespace DG.Tweening
             Func<Vector3, Vector3> shortest = null;
             if (mode == RotateMode.Fast)
                 shortest = s => new Vector3(s.x + DeltaAngle(s.x, endValue.x), s.y + DeltaAngle(s.y, endValue.y), s.z + DeltaAngle(s.z, endValue.z));
-            return Make(t, () => t.eulerAngles, v => t.eulerAngles = v, endValue, duration, L, shortest);
+            return Make(t, () => t.eulerAngles, v => t.eulerAngles = v, endValue, duration, Lerp, shortest);
         }
 
         static float DeltaAngle(float from, float to)
@@ -115,7 +115,7 @@ namespace DG.Tweening
             tw.setAt = k =>
             {
                 Vector3 v = start;
-                if (k > 0f && k < 1f) { float x = k * n; int i = Math.Min((int)x, n - 1); v = start + L(offs[i], offs[i + 1], x - i); }
+                if (k > 0f && k < 1f) { float x = k * n; int i = Math.Min((int)x, n - 1); v = start + Lerp(offs[i], offs[i + 1], x - i); }
                 if (scale) t.localScale = v; else t.localPosition = v;
             };
             return tw;
@@ -137,32 +137,32 @@ namespace DG.Tweening
 
         // ---- RectTransform ----
         public static Tweener DOAnchorPos(this RectTransform t, Vector2 endValue, float duration, bool snapping = false)
-        { return Make(t, () => t.anchoredPosition, v => t.anchoredPosition = v, endValue, duration, L); }
+        { return Make(t, () => t.anchoredPosition, v => t.anchoredPosition = v, endValue, duration, Lerp); }
 
         public static Tweener DOAnchorPosX(this RectTransform t, float endValue, float duration, bool snapping = false)
-        { return Make(t, () => t.anchoredPosition.x, x => t.anchoredPosition = new Vector2(x, t.anchoredPosition.y), endValue, duration, L); }
+        { return Make(t, () => t.anchoredPosition.x, x => t.anchoredPosition = new Vector2(x, t.anchoredPosition.y), endValue, duration, Lerp); }
 
         // ---- UI Image / Text, SpriteRenderer ----
         public static Tweener DOFade(this Image g, float endValue, float duration)
-        { return Make(g, () => g.color.a, a => g.color = Alpha(g.color, a), endValue, duration, L); }
+        { return Make(g, () => g.color.a, a => g.color = Alpha(g.color, a), endValue, duration, Lerp); }
 
         public static Tweener DOFade(this Text g, float endValue, float duration)
-        { return Make(g, () => g.color.a, a => g.color = Alpha(g.color, a), endValue, duration, L); }
+        { return Make(g, () => g.color.a, a => g.color = Alpha(g.color, a), endValue, duration, Lerp); }
 
         public static Tweener DOFade(this SpriteRenderer s, float endValue, float duration)
-        { return Make(s, () => s.color.a, a => s.color = Alpha(s.color, a), endValue, duration, L); }
+        { return Make(s, () => s.color.a, a => s.color = Alpha(s.color, a), endValue, duration, Lerp); }
 
         public static Tweener DOColor(this Image g, Color endValue, float duration)
-        { return Make(g, () => g.color, c => g.color = c, endValue, duration, L); }
+        { return Make(g, () => g.color, c => g.color = c, endValue, duration, Lerp); }
 
         public static Tweener DOColor(this Text g, Color endValue, float duration)
-        { return Make(g, () => g.color, c => g.color = c, endValue, duration, L); }
+        { return Make(g, () => g.color, c => g.color = c, endValue, duration, Lerp); }
 
         public static Tweener DOColor(this SpriteRenderer s, Color endValue, float duration)
-        { return Make(s, () => s.color, c => s.color = c, endValue, duration, L); }
+        { return Make(s, () => s.color, c => s.color = c, endValue, duration, Lerp); }
 
         public static Tweener DOFillAmount(this Image g, float endValue, float duration)
-        { return Make(g, () => g.fillAmount, f => g.fillAmount = f, endValue, duration, L); }
+        { return Make(g, () => g.fillAmount, f => g.fillAmount = f, endValue, duration, Lerp); }
 
         // Typewriter: the first part of endValue, growing to all of it (rich-text tags are not treated apart).
         public static Tweener DOText(this Text g, string endValue, float duration, bool richTextEnabled = true,

@@ -363,7 +363,7 @@ namespace UnityEngine
     public sealed class ParticleSystem : Component
     {
         // main-module values (ParticleSystem.main writes through to these)
-        public float m_Duration = 5f;
+        [SerializeField] float m_Duration = 5f;
 
         public void Play() { }
 

@@ -114,7 +114,7 @@ namespace UnityEngine
                 return (root.isAsset || root.building) ? default : new SceneManagement.Scene(root.sceneHandle);
             }
         }
-        internal bool IsAsset { get { var r = tr.root.gameObject; return r.isAsset; } }
+        internal bool IsAsset => tr.root.gameObject.isAsset;
         // Gets messages: alive, active in the hierarchy, not an asset and not under construction.
         internal bool IsLive
         {

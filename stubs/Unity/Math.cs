@@ -120,14 +120,14 @@ namespace UnityEngine
 
         public static Vector3 operator *(Quaternion q, Vector3 p)
         {
-            float num = q.x * 2f, num2 = q.y * 2f, num3 = q.z * 2f;
-            float num4 = q.x * num, num5 = q.y * num2, num6 = q.z * num3;
-            float num7 = q.x * num2, num8 = q.x * num3, num9 = q.y * num3;
-            float num10 = q.w * num, num11 = q.w * num2, num12 = q.w * num3;
+            float x2 = q.x * 2f, y2 = q.y * 2f, z2 = q.z * 2f;
+            float xx = q.x * x2, yy = q.y * y2, zz = q.z * z2;
+            float xy = q.x * y2, xz = q.x * z2, yz = q.y * z2;
+            float wx = q.w * x2, wy = q.w * y2, wz = q.w * z2;
             return new Vector3(
-                (1f - (num5 + num6)) * p.x + (num7 - num12) * p.y + (num8 + num11) * p.z,
-                (num7 + num12) * p.x + (1f - (num4 + num6)) * p.y + (num9 - num10) * p.z,
-                (num8 - num11) * p.x + (num9 + num10) * p.y + (1f - (num4 + num5)) * p.z);
+                (1f - (yy + zz)) * p.x + (xy - wz) * p.y + (xz + wy) * p.z,
+                (xy + wz) * p.x + (1f - (xx + zz)) * p.y + (yz - wx) * p.z,
+                (xz - wy) * p.x + (yz + wx) * p.y + (1f - (xx + yy)) * p.z);
         }
 
         public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;

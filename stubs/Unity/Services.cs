@@ -125,7 +125,7 @@ namespace UnityEngine
         static Data data;
         public static string FilePath => Environment.GetEnvironmentVariable("PLAYERPREFS_PATH") is string p && p.Length > 0 ? p : Path.Combine(Directory.GetCurrentDirectory(), "PlayerPrefs.json");
 
-        static Data D
+        static Data Loaded
         {
             get
             {
@@ -142,19 +142,19 @@ namespace UnityEngine
         }
         internal static void Drop() { data = null; }
 
-        static void Remove(string key) { D.ints.Remove(key); D.floats.Remove(key); D.strings.Remove(key); }
-        public static void SetInt(string key, int value) { Remove(key); D.ints[key] = value; }
+        static void Remove(string key) { Loaded.ints.Remove(key); Loaded.floats.Remove(key); Loaded.strings.Remove(key); }
+        public static void SetInt(string key, int value) { Remove(key); Loaded.ints[key] = value; }
         public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) => D.ints.TryGetValue(key, out var v) ? v : defaultValue;
-        public static void SetFloat(string key, float value) { Remove(key); D.floats[key] = value; }
+        public static int GetInt(string key, int defaultValue) => Loaded.ints.TryGetValue(key, out var v) ? v : defaultValue;
+        public static void SetFloat(string key, float value) { Remove(key); Loaded.floats[key] = value; }
         public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) => D.floats.TryGetValue(key, out var v) ? v : defaultValue;
-        public static void SetString(string key, string value) { Remove(key); D.strings[key] = value ?? ""; }
+        public static float GetFloat(string key, float defaultValue) => Loaded.floats.TryGetValue(key, out var v) ? v : defaultValue;
+        public static void SetString(string key, string value) { Remove(key); Loaded.strings[key] = value ?? ""; }
         public static string GetString(string key) => GetString(key, "");
-        public static string GetString(string key, string defaultValue) => D.strings.TryGetValue(key, out var v) ? v : defaultValue;
-        public static bool HasKey(string key) => D.ints.ContainsKey(key) || D.floats.ContainsKey(key) || D.strings.ContainsKey(key);
+        public static string GetString(string key, string defaultValue) => Loaded.strings.TryGetValue(key, out var v) ? v : defaultValue;
+        public static bool HasKey(string key) => Loaded.ints.ContainsKey(key) || Loaded.floats.ContainsKey(key) || Loaded.strings.ContainsKey(key);
         public static void DeleteKey(string key) => Remove(key);
-        public static void DeleteAll() { D.ints.Clear(); D.floats.Clear(); D.strings.Clear(); }
+        public static void DeleteAll() { Loaded.ints.Clear(); Loaded.floats.Clear(); Loaded.strings.Clear(); }
         public static void Save()
         {
             if (data == null) return;
