@@ -1,4 +1,4 @@
-// Per-job tests 12-20 of issue 9: the result screen, the upgrade panels, idle coins, energy, dialogs and guides,
+// Menu tests: the result screen, the upgrade panels, idle coins, energy, dialogs and guides,
 // settings and saved progress, driven through the handlers the scene's buttons call (Host.Tap), game time (Run) and
 // saved progress written before boot (Reboot). Ads are decided here only, through DDAd.sInstance.SetForTest.
 using System;
@@ -31,7 +31,7 @@ namespace Tests
             Assert.Equal(1f, tip.color.a, 3);
         }
 
-        // ---------------- 12 ----------------
+        // ---------------- result screen ----------------
 
         /// <summary>From the home screen: a level started, the plane hit (what PlayerHead sets), the revive offer
         /// with no ad ready, the fail screen with the level's coins.</summary>
@@ -61,7 +61,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_ResultScreen_X1_X3OnlyAfterWatchedAd_LuckyBarByTwo_FullBarPaysLuckyPrize()
+        public void ResultScreen_X1_X3OnlyAfterWatchedAd_LuckyBarByTwo_FullBarPaysLuckyPrize()
         {
             Home(p => { p.CheckpointLevel = 3; p.Coin = "1000"; p.Luckybar = 2; });
 
@@ -121,7 +121,7 @@ namespace Tests
             Assert.False(UI.luckyPanel.activeSelf);
         }
 
-        // ---------------- 13, 14 ----------------
+        // ---------------- upgrades ----------------
 
         /// <summary>One upgrade button: with its cost + 5 coins it pays, levels up and shows level, value and next cost;
         /// with 5 coins the no-gold tip and no change; at the maximum no change and "Max".</summary>
@@ -152,7 +152,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J13_FireAndShootSpeedUpgrades_PayLevelShow_NoGoldTip_StopAtMax()
+        public void FireAndShootSpeedUpgrades_PayLevelShow_NoGoldTip_StopAtMax()
         {
             Home(p => p.CheckpointLevel = 3);
             Host.Tap("GameScrollView.Func_点击主武器");
@@ -162,7 +162,7 @@ namespace Tests
             AssertUpgrade("Panel1.ClickUpdateFire", () => Pref.FireLevel, v => Pref.FireLevel = v,
                 GameUpdateCenter.GetMaxFireLevel火力最大级别(), GameUpdateCenter.GetFireUpdateCoins火力升级费用,
                 GameUpdateCenter.GetFire火力, panel.FireLevel, panel.FireValue, panel.FireNextGold);
-            // each shooting-speed level fires faster than the one before (a float division, issue 13)
+            // each shooting-speed level fires faster than the one before (a float division)
             var shooter = GameInit.Instance.player.playerShootBullet;
             for (float before = float.MaxValue; Pref.ShootSpeedLevel < 4; before = shooter.addRate)
             {
@@ -176,7 +176,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_CoinValueAndDailyIncomeUpgrades_PayLevelShow_NoGoldTip_StopAtMax()
+        public void CoinValueAndDailyIncomeUpgrades_PayLevelShow_NoGoldTip_StopAtMax()
         {
             Home(p => p.CheckpointLevel = 3);
             Host.Tap("GameScrollView.Func_点击金币");
@@ -190,13 +190,13 @@ namespace Tests
                 GameUpdateCenter.GetDailyBonus日常收益基础回报, panel.m_日常收益text, panel.m_日常收益ValueText, panel.m_日常收益nextGoinText);
         }
 
-        // ---------------- 15 ----------------
+        // ---------------- sub-weapons ----------------
 
         static int[] SubLevels(string kind) =>
             Enumerable.Range(1, 8).Select(i => (int)typeof(GamePref).GetProperty($"Sub{i}{kind}Level").GetValue(Pref)).ToArray();
 
         [Fact]
-        public void J15_SubWeaponPanel_LockedHint_Equip_UpgradesAllEight_FireCappedByMain_MaxTrialAfterAd()
+        public void SubWeaponPanel_LockedHint_Equip_UpgradesAllEight_FireCappedByMain_MaxTrialAfterAd()
         {
             Home(p => { p.CheckpointLevel = 21; p.finishSubWeaponGuide = true; p.FireLevel = 2; p.Coin = "100000"; });
             var view = UI.gameScrollView;
@@ -258,10 +258,10 @@ namespace Tests
             Run(1.5f);
         }
 
-        // ---------------- 16 ----------------
+        // ---------------- idle coins ----------------
 
         [Fact]
-        public void J16_IdleCoins_GrowWithTime_CappedAtADay_CollectPaysThem()
+        public void IdleCoins_GrowWithTime_CappedAtADay_CollectPaysThem()
         {
             // 2 h away at daily income level 1 (12 a day-unit): floor(720 * 1.2) = 864, then +1 every 10 s
             Home(p => { p.CheckpointLevel = 3; p.RecordDate = HoursAgo(2); });
@@ -293,10 +293,10 @@ namespace Tests
             Assert.Equal(full, Pref.CoinPool);
         }
 
-        // ---------------- 17 ----------------
+        // ---------------- energy ----------------
 
         [Fact]
-        public void J17_Energy_OnePointPerFiveMinutes_OfflineCounted_Plus20AfterWatchedAd_NeverAbove80()
+        public void Energy_OnePointPerFiveMinutes_OfflineCounted_Plus20AfterWatchedAd_NeverAbove80()
         {
             // the session's first load, 100 s away with 50 s left on the counter: its point, and the rest off the next one
             GamePref._计算能量倒计时 = false;
@@ -353,10 +353,10 @@ namespace Tests
             Assert.Equal(80, Pref.Energy);
         }
 
-        // ---------------- 18 ----------------
+        // ---------------- dialogs and guides ----------------
 
         [Fact]
-        public void J18_DialogsAndGuides_Levels1_2_6_7_GreenHint_NewWeaponBanner()
+        public void DialogsAndGuides_Levels1_2_6_7_GreenHint_NewWeaponBanner()
         {
             // level 1: +280 coins, the guide on the plane and the click panel; a finger on the plane ends the guide
             Home(p => { });
@@ -441,10 +441,10 @@ namespace Tests
             Assert.Equal(1f, UI.newWeaponUnLock_Address.image.color.a);      // no new weapon, no banner
         }
 
-        // ---------------- 19 ----------------
+        // ---------------- settings ----------------
 
         [Fact]
-        public void J19_SettingsButton_OpensSettingsPanel()
+        public void SettingsButton_OpensSettingsPanel()
         {
             Home(p => p.CheckpointLevel = 3);
             Assert.False(UI.SettingPanel.gameObject.activeSelf);
@@ -452,10 +452,10 @@ namespace Tests
             Assert.True(UI.SettingPanel.gameObject.activeSelf);
         }
 
-        // ---------------- 20 ----------------
+        // ---------------- saved progress ----------------
 
         [Fact]
-        public void J20_SavedProgress_UpgradeCoinsAndEnergy_SurviveARestart()
+        public void SavedProgress_UpgradeCoinsAndEnergy_SurviveARestart()
         {
             Home(p => { p.CheckpointLevel = 3; p.Coin = "1000"; });
             Host.Tap("GameScrollView.Func_点击主武器");

@@ -1,4 +1,4 @@
-// Per-job play tests, jobs 1-11 of issue 9: the game driven through Host like a player (time, touches, taps).
+// Play tests: the game driven through Host like a player (time, touches, taps).
 // Extra viruses come from the game's own spawn path (EnemyManger.Func_生成一个enemgy + SetHP, as EnemyManger does),
 // placed by hand relative to the plane; damage outside the main gun goes through Enemy.Hurted, the sub-weapons' hit.
 using System;
@@ -58,7 +58,6 @@ namespace Tests
             return drops;
         }
 
-        // one shot that kills an active virus (Enemy.Hurted, as a sub-weapon hits); false when none is in play
         // finger down and up: the main gun stops (and stays off)
         static void GunOff()
         {
@@ -69,7 +68,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job01_Boot_LoadsMainAfterTwoSeconds()
+        public void Boot_LoadsMainAfterTwoSeconds()
         {
             Run(1.9f);
             Assert.Equal("start", SceneManager.GetActiveScene().name);
@@ -80,7 +79,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job02_Home_ComicOnFirstOpenOnly_ThenWidgetsEnter()
+        public void Home_ComicOnFirstOpenOnly_ThenWidgetsEnter()
         {
             Run(2.1f);
             Assert.True(UI.p0.gameObject.activeSelf && UI.p4.gameObject.activeSelf);
@@ -102,7 +101,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job03_StartLevel_SpendsEnergy_HomeLeaves_WavesCome()
+        public void StartLevel_SpendsEnergy_HomeLeaves_WavesCome()
         {
             ToHome();
             Assert.Equal(80, Pref.Energy);
@@ -122,7 +121,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job03_StartLevel_ShortOfEnergy_OpensTipOnly()
+        public void StartLevel_ShortOfEnergy_OpensTipOnly()
         {
             Reboot(p => { p.firstOpen = false; p.CheckpointLevel = 3; p.Energy = 3; });
             ToHome();
@@ -136,7 +135,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job04_DragSteersInsideArea_FingerDownFires_FingerUpStopsAndSlows()
+        public void DragSteersInsideArea_FingerDownFires_FingerUpStopsAndSlows()
         {
             Play();
             GamePref.wudi = true;
@@ -167,7 +166,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job05_Hits_DamageByFireLevel_DeathSplitCoinsBuffPool()
+        public void Hits_DamageByFireLevel_DeathSplitCoinsBuffPool()
         {
             Play(save: p => p.FireLevel = 5);
             GamePref.wudi = true;
@@ -193,7 +192,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job06_SkinsByHealth_DefenceShieldBlocksHits()
+        public void SkinsByHealth_DefenceShieldBlocksHits()
         {
             Play();
             GamePref.wudi = true;
@@ -202,7 +201,7 @@ namespace Tests
             foreach (var v in EM.list.Concat(new[] { Spawn(EnemyType.Type_CureOther治愈病毒, 4, 8, EM.m_maxEnemyHp / 2) }))
             {
                 string kind = Regex.Match(v.type.ToString(), "(\\p{IsCJKUnifiedIdeographs}+)病毒$").Groups[1].Value;
-                var skin = (MonoBehaviour)v.GetComponents<MonoBehaviour>().First(c => !(c is Enemy));
+                var skin = v.GetComponents<MonoBehaviour>().First(c => !(c is Enemy));
                 var sprite = (SpriteRenderer)skin.GetType().GetField("outSideSprite").GetValue(skin);
                 var arr = (Sprite[])typeof(ResourceReference).GetField("m_" + kind + "病毒OutSpriteArr").GetValue(res);
                 int tier = 0;
@@ -221,7 +220,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job06_Kinds_CureRegenSlowSuckerBoom()
+        public void Kinds_CureRegenSlowSuckerBoom()
         {
             Play();
             GamePref.wudi = true;
@@ -268,7 +267,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job06_Kinds_FastTrackingLaunching()
+        public void Kinds_FastTrackingLaunching()
         {
             Play();                                               // the gun fires on: no finger-up slowing
             GamePref.wudi = true;
@@ -303,7 +302,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job07_WavesOpenAtTheirDamage_BossBannerAndBackground()
+        public void WavesOpenAtTheirDamage_BossBannerAndBackground()
         {
             Play(5);
             GamePref.wudi = true;
@@ -332,7 +331,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job08_Buff_IconActsForItsTimeThenEnds()
+        public void Buff_IconActsForItsTimeThenEnds()
         {
             Play(save: p => p.FireLevel = 3);
             GamePref.wudi = true;
@@ -360,7 +359,7 @@ namespace Tests
             Assert.False(icon.gameObject.activeSelf);
             Assert.Contains(Drops(e, 1), d => d % 15 != 0);
 
-            Pref.ShootSpeedLevel = 2;                             // the support plane fires at the plane's speed (issue 16)
+            Pref.ShootSpeedLevel = 2;                             // the support plane fires at the plane's speed
             var help = G.player.Spawnbuff_呼叫支援();
             help.transform.position = G.player.transform.position;
             Run(0.1f);
@@ -376,7 +375,7 @@ namespace Tests
         [InlineData(6, typeof(SubWeapon4))]
         [InlineData(7, typeof(SubWeapon6))]
         [InlineData(8, typeof(SubWeapon7))]
-        public void Job09_SubWeapon_EquippedFromSave_HurtsAVirus(int index, Type weapon)
+        public void SubWeapon_EquippedFromSave_HurtsAVirus(int index, Type weapon)
         {
             Play(save: p => p.Sub副武器index = index);
             GamePref.wudi = true;
@@ -389,7 +388,7 @@ namespace Tests
 
         // 天王星's net at the top of the screen with no virus anywhere: back to the pool, not stuck there
         [Fact]
-        public void Job09_SubWeapon7Net_AtTheTopWithNoVirus_BackToPool()
+        public void SubWeapon7Net_AtTheTopWithNoVirus_BackToPool()
         {
             ToHome();
             var net = GamePool.SpawnSubWeaponBullet7(G.player);
@@ -399,7 +398,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job10_Win_ResultScreen_LevelUp_EnergyBack()
+        public void Win_ResultScreen_LevelUp_EnergyBack()
         {
             ToHome();
             StartLevel();
@@ -432,7 +431,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job11_Die_ReviveByAdGivesShield_RefusedAdFails()
+        public void Die_ReviveByAdGivesShield_RefusedAdFails()
         {
             Play();
             var hit = Spawn(EnemyType.Type_Empty普通病毒, 0, 0);

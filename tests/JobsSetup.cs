@@ -1,4 +1,4 @@
-// Shared fixture for the per-job play tests (issue 9): a fresh player on its own PlayerPrefs file, the game's session
+// Shared fixture for the play and menu tests: a fresh player on its own PlayerPrefs file, the game's session
 // statics as on a restart, the start booted through Host; each test ends with no game errors.
 using System;
 using DD;

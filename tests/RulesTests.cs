@@ -1,4 +1,4 @@
-// Rules the game's jobs rest on (issue 9, last paragraph): GameUpdateCenter's costs and values, the level target,
+// Rules the game rests on: GameUpdateCenter's costs and values, the level target,
 // Func_单位转换, GamePref's defaults and debounced save, DDEvent/DDDelay with destroyed owners, the pool's reuse.
 // Costs draw from Random seeded with the level, so a cost is checked to lie in [last + min + bonus, last + max - 1 + bonus]:
 // neighbouring bands draw from disjoint ranges (or differ by a bonus), so a band edge moved by one level fails.
